@@ -1,0 +1,6 @@
+namespace De.Selmerex.Platform
+{
+	public enum DataFrom
+	{
+	}
+}
