@@ -57,14 +57,18 @@ namespace De.Selmerex.Utility.Tests
 		{
 			PositionList cList = new PositionList { List = new List<List<byte[]>> { Square() } };
 
-			cList.SetPause(0, 0);
-			Assert.True(Flag(cList.List[0][0], PosEditor.C_Pause));
-			cList.DelPause(0, 0);
-			Assert.False(Flag(cList.List[0][0], PosEditor.C_Pause));
+			cList.SetPause(0, 3);
+			Assert.True(Flag(cList.List[0][3], PosEditor.C_Pause));
+			cList.DelPause(0, 3);
+			Assert.False(Flag(cList.List[0][3], PosEditor.C_Pause));
 
-			cList.SetPause(0, 0);
+			cList.SetPause(0, 4);
+			cList.SetPause(1, 0);
+			cList.DelPause(0, 9);
+			cList.DelPause(1, 0);
+			Assert.True(Flag(cList.List[0][4], PosEditor.C_Pause));
 			cList.DelPause();
-			Assert.False(Flag(cList.List[0][0], PosEditor.C_Pause));
+			Assert.False(Flag(cList.List[0][4], PosEditor.C_Pause));
 		}
 
 		[Fact]

@@ -216,7 +216,7 @@ namespace De.Selmerex.Utility.CNC
 		{
 			try
 			{
-				if (myLines != null && myLines.Count > aListIndex && myLines[aListIndex].Count > aIndex  && aIndex < myLines.Count)
+				if (myLines != null && myLines.Count > aListIndex && myLines[aListIndex].Count > aIndex)
 				{
 					PosEditor.Pause(myLines[aListIndex][aIndex], true);
 				}
@@ -241,12 +241,11 @@ namespace De.Selmerex.Utility.CNC
 
 
 		/// <summary>
-		/// Only aIndex is checked against myLines.Count. An out-of-range aListIndex, or an aIndex
-		/// past the inner list, throws.
+		/// Out-of-range indexes do nothing.
 		/// </summary>
 		public void DelPause(int aListIndex, int aIndex)
 		{
-			if (myLines != null && myLines.Count > aIndex)
+			if (myLines != null && myLines.Count > aListIndex && myLines[aListIndex].Count > aIndex)
 			{
 				PosEditor.Pause(myLines[aListIndex][aIndex], false);
 			}

@@ -45,7 +45,7 @@ namespace De.Selmerex.Utility.Formulary
 
 			minXY=MathEx.GetMinXY(aP1,aP2);
 			maxXY=MathEx.GetMaxXY(aP1,aP2);
-            distance = DistancePointStraightLine.Get(minXY, maxXY, aPoint);
+            distance = DistancePointStraightLine.Get(aP1, aP2, aPoint);
 			if (distance<myFang) 
 			{
 				if (aPoint.X<minXY.X && aPoint.X<maxXY.X  && aPoint.Y>minXY.Y && aPoint.Y<maxXY.Y) 

@@ -35,7 +35,7 @@ namespace De.Selmerex.Utility.Formulary {
           c=(a*d)/b;
         }
         aFirst.SetDown();
-        while(GetPercentaged(aFirst,aLast,(float)c,(float)d)!=null) {
+        while(GetPercentaged(ref aFirst,aLast,(float)c,(float)d)!=null) {
           myList.Add(aFirst.ToByteArray());
         }
         // Steps stop strictly before aLast, so the end point is added unless the position already
@@ -47,7 +47,7 @@ namespace De.Selmerex.Utility.Formulary {
     }
 
 
-    private  Position? GetPercentaged(Position aFirst,Position aLast,float aSplitX,float aSplitY) {
+    private  Position? GetPercentaged(ref Position aFirst,Position aLast,float aSplitX,float aSplitY) {
       // Each branch handles one direction of travel, and the strict comparisons refuse any step
       // that would reach or pass aLast.
       if(aFirst.X-aLast.X<0 && aFirst.Y-aLast.Y<0) {
