@@ -20,7 +20,7 @@ namespace De.Selmerex.Utility.Formulary
 
 		/// <summary>
 		/// Returns the radius of the circle through the three points, with P2 as the corner, or 0
-		/// when they are collinear or a point repeats. For example, (1,0), (0,1), (−1,0) gives
+		/// when they are collinear or a point repeats. For example, (1,0), (0,1), (−0.6,−0.8) gives
 		/// radius 1.
 		/// </summary>
 		public double Get(double aX1, double aY1, double aX2, double aY2, double aX3, double aY3)
@@ -38,9 +38,8 @@ namespace De.Selmerex.Utility.Formulary
 				double cC = Math.Sqrt(myWParam1*myWParam1 + myWParam2*myWParam2 - 2.0*myWParam1*myWParam2*cK);
 				double cP = (myWParam2*myWParam2 - myWParam1*myWParam1 + cC*cC)/ (2.0*cC);
 				double cH = Math.Sqrt(myWParam2*myWParam2 - cP*cP);
-				// Circumradius R = a·b/(2h) over the same base, which here equals a·b/h' with h'
-				// the height from P3 to line P1P3 ... computed as cH.
-				cRadius = (myWParam2*myWParam1)/cH;
+				// Circumradius R = a·b/(2h), with h = cH the height from P2 onto line P1P3.
+				cRadius = (myWParam2*myWParam1)/(2.0*cH);
 			}
 			return cRadius;
 		}

@@ -1,7 +1,8 @@
 namespace De.Selmerex.Source
 {
 	/// <summary>
-	/// How finely curves are divided; Bezier keeps 15 points a curve for MiddleStandard.
+	/// How finely curves are divided; MiddleStandard, the default, is the same as Medium:
+	/// 15 points a curve in Bezier.
 	/// </summary>
 	public enum ArcDetail
 	{
@@ -9,6 +10,6 @@ namespace De.Selmerex.Source
 		Medium,
 		High,
 		VeryHigh,
-		MiddleStandard
+		MiddleStandard = Medium
 	}
 }
