@@ -24,5 +24,17 @@ namespace De.Selmerex.Utility.Tests
 			Assert.Equal(7, DllString.StrChr("PU10,20;", ';'));
 			Assert.Equal(-1, DllString.StrChr("PU10,20;", 'X'));
 		}
+	
+
+		[Fact]
+		public void StringListCheckAddsOnlyNewStrings()
+		{
+			StringList cList = new StringList();
+			Assert.Equal(0, cList.Check("PU"));
+			Assert.Equal(1, cList.Check("PD"));
+			Assert.Equal(0, cList.Check("PU"));
+			Assert.Equal(2, cList.Check("pu"));
+			Assert.Equal(3, cList.Get().Count);
+		}
 	}
 }
