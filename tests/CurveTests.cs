@@ -13,6 +13,13 @@ namespace De.Selmerex.Utility.Tests
 			return new Position { X = aX, Y = aY, Z = 0, A = 0 };
 		}
 
+		internal static Position Read(byte[] aRecord)
+		{
+			Position cPosition = new Position();
+			cPosition.Set(aRecord);
+			return cPosition;
+		}
+
 		private static double Distance(Position aPosition, double aX, double aY)
 		{
 			return Math.Sqrt((aPosition.X.Value - aX) * (aPosition.X.Value - aX) + (aPosition.Y.Value - aY) * (aPosition.Y.Value - aY));
@@ -26,17 +33,14 @@ namespace De.Selmerex.Utility.Tests
 			List<byte[]> cOutput = new Spline().Create(cInput);
 
 			Assert.True(cOutput.Count > 100);
-			Position cFirst = new Position();
-			cFirst.Set(cOutput[0]);
-			Position cLast = new Position();
-			cLast.Set(cOutput[cOutput.Count - 1]);
+			Position cFirst = Read(cOutput[0]);
+			Position cLast = Read(cOutput[cOutput.Count - 1]);
 			Assert.True(Distance(cFirst, 1, 1) < 0.01);
 			Assert.True(Distance(cLast, 30, 1) < 0.01);
 			Position cPrevious = cFirst;
 			foreach (byte[] cRecord in cOutput)
 			{
-				Position cPosition = new Position();
-				cPosition.Set(cRecord);
+				Position cPosition = Read(cRecord);
 				Assert.InRange(cPosition.Y.Value, 1f, 20f);
 				Assert.True(cPosition.X >= cPrevious.X);
 				Assert.True(Distance(cPosition, cPrevious.X.Value, cPrevious.Y.Value) < 1);

@@ -9,13 +9,6 @@ namespace De.Selmerex.Utility.Tests
 {
 	public class GeometryTests
 	{
-		private static Position Read(object aRecord)
-		{
-			Position cPosition = new Position();
-			cPosition.Set((byte[])aRecord);
-			return cPosition;
-		}
-
 		[Fact]
 		public void SplitGivesThePointsAlongTheLineAndEndsWithTheLast()
 		{
@@ -24,11 +17,12 @@ namespace De.Selmerex.Utility.Tests
 			Assert.Equal(8, cPoints.Count);
 			for (int cIndex = 0; cIndex < 7; cIndex++)
 			{
-				Assert.Equal(3.75f * (cIndex + 1), Read(cPoints[cIndex]).X.Value, 3);
-				Assert.Equal(5f * (cIndex + 1), Read(cPoints[cIndex]).Y.Value, 3);
-				Assert.True(Read(cPoints[cIndex]).IsDown());
+				Position cPoint = CurveTests.Read((byte[])cPoints[cIndex]);
+				Assert.Equal(3.75f * (cIndex + 1), cPoint.X.Value, 3);
+				Assert.Equal(5f * (cIndex + 1), cPoint.Y.Value, 3);
+				Assert.True(cPoint.IsDown());
 			}
-			Assert.True(Read(cPoints[7]).CompareXYZA(CurveTests.At(30, 40)));
+			Assert.True(CurveTests.Read((byte[])cPoints[7]).CompareXYZA(CurveTests.At(30, 40)));
 			Assert.Empty(new Split().GetSplintered(CurveTests.At(0, 0), CurveTests.At(3, 4), 5));
 		}
 

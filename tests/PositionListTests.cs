@@ -10,7 +10,7 @@ namespace De.Selmerex.Utility.Tests
 	{
 		internal static byte[] Record(float aX, float aY, bool aDown)
 		{
-			Position cPosition = new Position { X = aX, Y = aY, Z = 0, A = 0 };
+			Position cPosition = CurveTests.At(aX, aY);
 			if (aDown)
 				cPosition.SetDown();
 			return cPosition.ToByteArray();
@@ -90,10 +90,8 @@ namespace De.Selmerex.Utility.Tests
 
 			cStartPoint.Set(cPath, 2);
 
-			Position cFirst = new Position();
-			cFirst.Set(cPath[0]);
-			Position cLast = new Position();
-			cLast.Set(cPath[cPath.Count - 1]);
+			Position cFirst = CurveTests.Read(cPath[0]);
+			Position cLast = CurveTests.Read(cPath[cPath.Count - 1]);
 			Assert.Equal(5, cPath.Count);
 			Assert.Equal(new PointF(10, 10), cFirst.GetPointF());
 			Assert.True(cFirst.CompareXYZA(cLast));
