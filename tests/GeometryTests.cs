@@ -35,6 +35,10 @@ namespace De.Selmerex.Utility.Tests
 			Assert.Equal(0.1414, cDistancePointLine.Distance, 3);
 			Assert.False(cDistancePointLine.ISNearLine(new PointF(0, 10), new PointF(10, 0), new PointF(2, 2)));
 			Assert.False(cDistancePointLine.ISNearLine(new PointF(0, 10), new PointF(10, 0), new PointF(12, -2)));
+			cDistancePointLine.Fang = 0.5;
+			Assert.True(cDistancePointLine.ISNearLine(new PointF(0, 4), new PointF(10, 4), new PointF(5, 4)));
+			Assert.True(cDistancePointLine.ISNearLine(new PointF(3, 0), new PointF(3, 8), new PointF(3, 5)));
+			Assert.True(cDistancePointLine.ISNearLine(new PointF(1, 1), new PointF(9, 7), new PointF(9, 7)));
 		}
 	
 
@@ -107,6 +111,8 @@ namespace De.Selmerex.Utility.Tests
 			Assert.True(cArea.IsInArea(new PointF(-5, 5), new PointF(15, 5)));
 			Assert.True(cArea.IsInArea(new PointF(5, -5), new PointF(5, 15)));
 			Assert.False(cArea.IsInArea(new PointF(-5, -5), new PointF(-1, 20)));
+			cArea.Tolerance = 0.5f;
+			Assert.True(cArea.IsInArea(new PointF(-0.3f, 2), new PointF(-5, 8)));
 			Assert.True(cArea.IsInAreaSimple(new PointF(1, 1), new PointF(10, 10)));
 			Assert.False(cArea.IsInAreaSimple(new PointF(1, 1), new PointF(15, 5)));
 		}
@@ -125,6 +131,9 @@ namespace De.Selmerex.Utility.Tests
 			Assert.Equal(1, cRadius.Get(1, 0, 0, 1, -0.6, -0.8), 6);
 			Assert.Equal(5, cRadius.Get(new PointD(6, 1), new PointD(1, 6), new PointD(-2, -3)), 6);
 			Assert.Equal(0, cRadius.Get(0, 0, 1, 0, 2, 0));
+			Assert.Equal(8, cRadius.Get(10, 1, 2, 9, -6, 1), 6);
+			Assert.Equal(0, cRadius.Get(2, 1, 0, 0, 6, 3));
+			Assert.Equal(0, cRadius.Get(3, 4, 3, 4, 7, 1));
 			Assert.Equal(Math.PI / 2, cRadius.GetAngle(1, 0, 0, 0, 0, 1), 6);
 			Assert.Equal(0, cRadius.GetAngle(1, 1, 1, 1, 2, 0));
 
@@ -134,6 +143,9 @@ namespace De.Selmerex.Utility.Tests
 			Assert.Equal(1, cCentre.Y, 6);
 			cCentre = cCenterPoint.Get(-4, 1, 1, 6, 6, 1);
 			Assert.Equal(1, cCentre.X, 6);
+			Assert.Equal(1, cCentre.Y, 6);
+			cCentre = cCenterPoint.Get(10, 1, 2, 9, 2, -7);
+			Assert.Equal(2, cCentre.X, 6);
 			Assert.Equal(1, cCentre.Y, 6);
 		}
 

@@ -50,6 +50,7 @@ namespace De.Selmerex.Utility.Tests
 			Assert.Equal(1, PositionList.GetNearLine(cPath, 1, new PointF(9.8f, 0.5f)));
 			Assert.Equal(-1, PositionList.GetNearLine(cPath, 1, new PointF(15f, 10.2f)));
 			Assert.Equal(-1, PositionList.GetNearLine(cPath, 1, new PointF(5f, 5f)));
+			Assert.Equal(0, PositionList.GetNearLine(cPath, 1, new PointF(5f, 0f)));
 		}
 
 		[Fact]

@@ -84,7 +84,7 @@ namespace De.Selmerex.Utility.Formulary
 			// test fails.
 			System.Drawing.PointF MinP = new PointF(this.myRectangleF.X, this.myRectangleF.Y);
 			System.Drawing.PointF MaxP = new PointF(this.myRectangleF.X + this.myRectangleF.Width, this.myRectangleF.Y+myRectangleF.Height);
-			bool IsCut = myCut.Search(aFirst, aSecond, MinP, MaxP);
+			bool IsCut = myCut.Search(aFirst, aSecond, MinP, new PointF(MinP.X, MaxP.Y));
 			// Tries each edge in turn and stops at the first hit.
 			if (!IsCut)
 			{IsCut = myCut.Search(aFirst, aSecond, new PointF(MinP.X, MaxP.Y), new PointF(MaxP.X, MaxP.Y));}

@@ -39,7 +39,7 @@ namespace De.Selmerex.Utility.Formulary
 			myCentre.Y = (d * c - f * a) / (e * a - b * d);
 			// When the first bisector's x coefficient is small, x comes from the second bisector
 			// to avoid dividing by near zero.
-			if(a < 1)
+			if(System.Math.Abs(a) < 1)
 			{
 				myCentre.X = ((-f) - myCentre.Y * e ) / d;
 			}

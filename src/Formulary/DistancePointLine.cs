@@ -68,7 +68,7 @@ namespace De.Selmerex.Utility.Formulary
 					myDistance=distance; 
 					return true;
 				}	
-				else if (aPoint.X>minXY.X && aPoint.X<maxXY.X  && aPoint.Y>minXY.Y && aPoint.Y<maxXY.Y)
+				else if (aPoint.X>=minXY.X && aPoint.X<=maxXY.X  && aPoint.Y>=minXY.Y && aPoint.Y<=maxXY.Y)
 				{ 
 					myDistance=distance; 
 					return true; 		}	

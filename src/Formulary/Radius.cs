@@ -20,7 +20,7 @@ namespace De.Selmerex.Utility.Formulary
 
 		/// <summary>
 		/// Returns the radius of the circle through the three points, with P2 as the corner, or 0
-		/// when they are collinear or a point repeats. For example, (1,0), (0,1), (−0.6,−0.8) gives
+		/// when they are collinear or a point repeats. For example, (1,0), (0,1), (−1,0) gives
 		/// radius 1.
 		/// </summary>
 		public double Get(double aX1, double aY1, double aX2, double aY2, double aX3, double aY3)
@@ -31,8 +31,8 @@ namespace De.Selmerex.Utility.Formulary
 			double cK = CreateK();
 
 			// cK is the cosine of the angle at P2. Rounding excludes nearly straight lines (cK ≈
-			// −1); cK = 0, a right angle, also returns 0.
-			if (Math.Round(cK, 6) > -1 && cK != 0)
+			// −1) and collinear or repeated points with P2 at an end (cK ≈ 1).
+			if (Math.Round(cK, 6) > -1 && Math.Round(cK, 6) < 1)
 			{
 				// Law of cosines: cC is the length P1–P3.
 				double cC = Math.Sqrt(myWParam1*myWParam1 + myWParam2*myWParam2 - 2.0*myWParam1*myWParam2*cK);
