@@ -1,5 +1,7 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
+using De.Selmerex.Source;
 using De.Selmerex.Utility.CNC;
 using De.Selmerex.Utility.File;
 using De.Selmerex.Utility.File.Txt;
@@ -42,6 +44,14 @@ namespace De.Selmerex.Utility.Tests
 			Assert.Equal("PD10,20;", cLines.Current);
 			Assert.False(cLines.ReadLine());
 
+			TxtFile cCounted = new TxtFile(Write("b.txt", "alpha\r\n\r\nbeta gamma\r\n"));
+			foreach (long cPosition in new long[] { 7, 9, 21 })
+			{
+				Assert.True(cCounted.ReadLine());
+				Assert.Equal(cPosition, cCounted.Position);
+				Assert.Equal(cPosition, cCounted.Counter);
+			}
+
 			TxtFile cPLines = new TxtFile(cFile);
 			Assert.True(cPLines.ReadPLine());
 			Assert.Equal("PU;", cPLines.Current);
@@ -66,6 +76,16 @@ namespace De.Selmerex.Utility.Tests
 			Assert.Equal("Mills", cRead.Name);
 			Assert.Equal(3, cRead.List.Count);
 			Assert.True(cRead.GetTool(2).Activ);
+
+			PositionList cList = new PositionList { List = new List<List<byte[]>> { PositionListTests.Square() } };
+			cList.Tools.UpdateTool(new ToolProperty { T = 4, Name = "Drill", Activ = true });
+			cList.SetPause(0, 2);
+			cFile = Path.Combine(myFolder, "paths.bin");
+			new SerializableFile().Save(cFile, cList);
+			PositionList cReadList = (PositionList)new SerializableFile().Open(cFile);
+			Assert.Equal(cList.List[0], cReadList.List[0]);
+			Assert.Equal("Drill", cReadList.Tools.GetTool(4).Name);
+			Assert.NotEqual(0, cReadList.List[0][2][PosEditor.C_Flags] & PosEditor.C_Pause);
 			Assert.Throws<FileNotFoundException>(() => new SerializableFile().Open(Path.Combine(myFolder, "none.bin")));
 		}
 

@@ -21,6 +21,8 @@ namespace De.Selmerex.Utility.Tests
 			Assert.Equal("Mill", cToolList.GetTool(3).Name);
 			Assert.False(cToolList.IsAllToolsOff(cUsed));
 			Assert.True(cToolList.IsAllToolsOff(new ArrayList { new Txx(1), new Txx(7) }));
+			Assert.Equal(4, cToolList.CreateToolNumber(4));
+			Assert.Equal(0, cToolList.CreateToolNumber(5));
 		}
 	}
 }

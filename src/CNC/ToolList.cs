@@ -75,9 +75,8 @@ namespace De.Selmerex.Utility.CNC
 		/// <returns> returns 0 if not				returns T if exist</returns>
 		public int CreateToolNumber(int aT)
 		{
-			// Accepts aT equal to Count, one past the last index, and maps anything out of range
-			// to tool 0.
-			if (aT > myList.Count || aT < 0)
+			// Maps anything out of range to tool 0.
+			if (aT >= myList.Count || aT < 0)
 			{
 				return 0;
 			}

@@ -1,5 +1,6 @@
 namespace De.Selmerex.Source
 {
+	[System.Serializable]
 	public class PointF4D
 	{
 		private float myX;
