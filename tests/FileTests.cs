@@ -87,6 +87,8 @@ namespace De.Selmerex.Utility.Tests
 			Assert.Equal("Drill", cReadList.Tools.GetTool(4).Name);
 			Assert.NotEqual(0, cReadList.List[0][2][PosEditor.C_Flags] & PosEditor.C_Pause);
 			Assert.Throws<FileNotFoundException>(() => new SerializableFile().Open(Path.Combine(myFolder, "none.bin")));
+			new SerializableFile().Save(cFile, new Version(1, 2));
+			Assert.Throws<System.Runtime.Serialization.SerializationException>(() => new SerializableFile().Open(cFile));
 		}
 
 		[Fact]
