@@ -138,15 +138,16 @@ namespace De.Selmerex.Utility.Tests
 			Assert.Equal(0, cRadius.GetAngle(1, 1, 1, 1, 2, 0));
 
 			CenterPoint cCenterPoint = new CenterPoint();
-			PointD cCentre = cCenterPoint.Get(6, 1, 1, 6, -4, 1);
-			Assert.Equal(1, cCentre.X, 6);
-			Assert.Equal(1, cCentre.Y, 6);
-			cCentre = cCenterPoint.Get(-4, 1, 1, 6, 6, 1);
+			PointD cFirst = cCenterPoint.Get(6, 1, 1, 6, -4, 1);
+			Assert.Equal(1, cFirst.X, 6);
+			Assert.Equal(1, cFirst.Y, 6);
+			PointD cCentre = cCenterPoint.Get(-4, 1, 1, 6, 6, 1);
 			Assert.Equal(1, cCentre.X, 6);
 			Assert.Equal(1, cCentre.Y, 6);
 			cCentre = cCenterPoint.Get(10, 1, 2, 9, 2, -7);
 			Assert.Equal(2, cCentre.X, 6);
 			Assert.Equal(1, cCentre.Y, 6);
+			Assert.Equal(1, cFirst.X, 6);
 		}
 
 		[Theory]
@@ -204,6 +205,11 @@ namespace De.Selmerex.Utility.Tests
 
 			cArc = cRoundCorner.Create(CurveTests.At(0, 0), CurveTests.At(10, 0), CurveTests.At(10, 1), 1, 10);
 			Assert.Equal(0.5, cArc.Point2.Y, 4);
+
+			cArc = cRoundCorner.Create(CurveTests.At(0.1f, 0), CurveTests.At(0.3f, 0), CurveTests.At(0.3f, 0.2f), 1, 10);
+			Assert.Equal(0.2, cArc.Point1.X, 4);
+			Assert.Equal(0.1, cArc.Point2.Y, 4);
+			Assert.Equal(0.2, cArc.CentreCircle.X, 4);
 
 			Assert.Null(cRoundCorner.Create(CurveTests.At(0, 0), CurveTests.At(5, 0), CurveTests.At(10, 0), 1, 10));
 			Assert.Null(cRoundCorner.Create(CurveTests.At(0, 0), CurveTests.At(10, 0), CurveTests.At(0, 1), 1, 10));

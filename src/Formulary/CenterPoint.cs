@@ -36,6 +36,7 @@ namespace De.Selmerex.Utility.Formulary
 			d = 2 * aX3 - 2 * aX2;
 			e = 2 * aY3 - 2 * aY2;
 			f = aX2 * aX2 + aY2 * aY2 - aX3 * aX3 - aY3 * aY3;
+			myCentre = new PointD();
 			myCentre.Y = (d * c - f * a) / (e * a - b * d);
 			// When the first bisector's x coefficient is small, x comes from the second bisector
 			// to avoid dividing by near zero.

@@ -87,7 +87,7 @@ namespace De.Selmerex.Utility.Formulary
 		
 		/// <summary>
 		/// Returns the cosine of the angle between the two deltas. It is 1 when either has length
-		/// zero, and is clamped at −1 so Acos never gets a value below its domain.
+		/// zero, and is clamped to −1..1 so Acos never gets a value outside its domain.
 		/// </summary>
 		private double CreateK()
 		{
@@ -98,6 +98,8 @@ namespace De.Selmerex.Utility.Formulary
 				cK /= (myWParam2 * myWParam1);
 				if (cK < -1)
 					cK = -1;
+				else if (cK > 1)
+					cK = 1;
 			}
 			return cK;
 		}

@@ -61,8 +61,8 @@ namespace De.Selmerex.Utility.Formulary
 			// = 1.531. For a = pi/3, d = 0.845.
 			double d = (aD + aD) * System.Math.Sqrt(1.0 - System.Math.Cos(a/2.0)) / System.Math.Cos(a/2.0);	//Protractor to d
 
-			// Segment lengths are taken from the double-precision points, while the deltas further
-			// down use float-cast coordinates.
+			// Segment lengths are taken from the double-precision points, as are the deltas further
+			// down, so a delta never exceeds its length.
 			double l1 =MathEx.VectorLength(aPolygon1.GetPointD() , aPolygon2.GetPointD()) ;
 
 			double l2 =MathEx.VectorLength(aPolygon2.GetPointD() , aPolygon3.GetPointD()) ;
@@ -92,10 +92,10 @@ namespace De.Selmerex.Utility.Formulary
 
 			// Signed deltas from point 2 back to point 1 (l4, l5) and from point 3 to point 2 (l6,
 			// l7). Their signs pick the sector branch below.
-			double l4 = (float)aPolygon1.X - (float)aPolygon2.X;
-			double l5 = (float)aPolygon1.Y - (float)aPolygon2.Y;
-			double l6 = (float)aPolygon2.X - (float)aPolygon3.X;
-			double l7 = (float)aPolygon2.Y - (float)aPolygon3.Y;
+			double l4 = (double)aPolygon1.X - (double)aPolygon2.X;
+			double l5 = (double)aPolygon1.Y - (double)aPolygon2.Y;
+			double l6 = (double)aPolygon2.X - (double)aPolygon3.X;
+			double l7 = (double)aPolygon2.Y - (double)aPolygon3.Y;
 
 			// Because of Abs, l8 and l9 are the angles of the two segments against the X axis,
 			// always between 0 and pi/2. Their direction is lost, so each branch puts the signs
