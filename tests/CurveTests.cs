@@ -46,6 +46,10 @@ namespace De.Selmerex.Utility.Tests
 				Assert.True(Distance(cPosition, cPrevious.X.Value, cPrevious.Y.Value) < 1);
 				cPrevious = cPosition;
 			}
+
+			cOutput = new Spline().Create(new List<byte[]> { At(1, 1).ToByteArray(), At(30, 1).ToByteArray() });
+			Assert.Equal(1, Read(cOutput[0]).X);
+			Assert.Equal(30, Read(cOutput[cOutput.Count - 1]).X);
 		}
 
 		[Fact]

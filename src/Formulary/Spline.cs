@@ -39,6 +39,8 @@ namespace De.Selmerex.Utility.Formulary
 
         public List<byte[]> Create(List<byte[]> polylist)
         {
+            outPolyList = new List<byte[]>();
+            myFirst = true;
             if (polylist.Count > 0)
             {
                 this.poly = new De.Selmerex.Source.Position();
@@ -64,7 +66,10 @@ namespace De.Selmerex.Utility.Formulary
             Line line;
             float[] intervals = new float[aPolylist.Count - 1 + this.degree + 2];
             this.compute_intervals(ref intervals, aPolylist.Count - 1, this.degree);
-            lastpnt.x = lastpnt.y = lastpnt.z = lastpnt.a = 0;
+            lastpnt.x = De.Selmerex.Source.PosEditor.GetX(aPolylist[0]).Value;
+            lastpnt.y = De.Selmerex.Source.PosEditor.GetY(aPolylist[0]).Value;
+            lastpnt.z = De.Selmerex.Source.PosEditor.GetZ(aPolylist[0]).Value;
+            lastpnt.a = De.Selmerex.Source.PosEditor.GetA(aPolylist[0]).Value;
 
             /* Recomputation of point[] taking more intervals than the original ones */
             inc = (float)(aPolylist.Count - 1 - this.degree + 2) / (splinesegcount - 1);
