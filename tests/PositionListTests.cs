@@ -1,5 +1,7 @@
 using System.Collections.Generic;
 using System.Drawing;
+using System.IO;
+using System.Xml.Serialization;
 using De.Selmerex.Source;
 using De.Selmerex.Utility.CNC;
 using Xunit;
@@ -51,6 +53,18 @@ namespace De.Selmerex.Utility.Tests
 			Assert.Equal(-1, PositionList.GetNearLine(cPath, 1, new PointF(15f, 10.2f)));
 			Assert.Equal(-1, PositionList.GetNearLine(cPath, 1, new PointF(5f, 5f)));
 			Assert.Equal(0, PositionList.GetNearLine(cPath, 1, new PointF(5f, 0f)));
+		}
+
+		[Fact]
+		public void XmlSerializerWritesAndReadsThePaths()
+		{
+			PositionList cList = new PositionList { List = new List<List<byte[]>> { Square(), Square() } };
+			XmlSerializer cSerializer = new XmlSerializer(typeof(PositionList));
+			StringWriter cWriter = new StringWriter();
+			cSerializer.Serialize(cWriter, cList);
+
+			PositionList cRead = (PositionList)cSerializer.Deserialize(new StringReader(cWriter.ToString()));
+			Assert.Equal(cList.List, cRead.List);
 		}
 
 		[Fact]

@@ -316,9 +316,9 @@ namespace De.Selmerex.Utility.CNC
 
 		/// <summary>
 		/// XmlSerializer reads and writes this list; the attribute tells it the element name and
-		/// type.
+		/// type of each path.
 		/// </summary>
-		[XmlElement("Position", Type=typeof(Position))]
+		[XmlArrayItem("Position", Type=typeof(List<byte[]>))]
 		public List<List<byte[]>> List
 		{
 			get { return myLines; }
