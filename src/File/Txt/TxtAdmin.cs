@@ -122,13 +122,17 @@ namespace De.Selmerex.Utility.File.Txt
 		}
 
 		/// <summary>
-		/// Rejects a match embedded in a longer number, e.g. searching 1 in "12" gives -1 rather
-		/// than searching further.
+		/// Searches only up to the next area. Rejects a match embedded in a longer number, e.g.
+		/// searching 1 in "12" gives -1 rather than searching further.
 		/// </summary>
 		private int SearchNumbet(int aNumber,int aStartIndex)
 		{
 			int
-				index = myData.IndexOf(aNumber.ToString(),aStartIndex);
+				end = myData.IndexOf("\n[",aStartIndex);
+			if(end == -1)
+				end = myData.Length;
+			int
+				index = myData.IndexOf(aNumber.ToString(),aStartIndex,end - aStartIndex);
 			if(index != -1)
 			{
 				if(index > 0)

@@ -26,7 +26,7 @@ namespace De.Selmerex.Utility.File.Txt
             {
                 this.Open();
                 char[] lText = new char[myFileInfo.Length];
-                myFile.Read(lText, 0, (int)myFileInfo.Length);
+                Array.Resize(ref lText, myFile.Read(lText, 0, (int)myFileInfo.Length));
                 return lText;
             }
             catch (Exception lEx)
@@ -48,12 +48,12 @@ namespace De.Selmerex.Utility.File.Txt
                 if (myFileInfo.Length < aBytes)
                 {
                     lText = new char[myFileInfo.Length];
-                    myFile.Read(lText, 0, (int)myFileInfo.Length);
+                    Array.Resize(ref lText, myFile.Read(lText, 0, (int)myFileInfo.Length));
                 }
                 else
                 {
                     lText = new char[aBytes];
-                    myFile.Read(lText, 0, aBytes);
+                    Array.Resize(ref lText, myFile.Read(lText, 0, aBytes));
                 }
                 myPosition += lText.Length;
                 return lText;
@@ -153,7 +153,7 @@ namespace De.Selmerex.Utility.File.Txt
 
         private void Open()
         {
-            myFile = new System.IO.StreamReader(myFileString, System.Text.Encoding.ASCII);
+            myFile = new System.IO.StreamReader(myFileString, System.Text.Encoding.GetEncoding("ISO-8859-1"));
             myPosition = 0;
         }
 
