@@ -89,7 +89,7 @@ namespace De.Selmerex.Utility.CNC
         #endregion
         #region IEquals Member
 
-        public bool Equals(Object obj)
+        public override bool Equals(Object obj)
         {
             if(X==((MPosition)obj).X && Y==((MPosition)obj).Y && Z==((MPosition)obj).Z && A==((MPosition)obj).A && Type==((MPosition)obj).Type)
                 return true;

@@ -30,16 +30,16 @@ namespace De.Selmerex.Utility.Controls
 			get{ 
                 if(myRadioButton1mil.Checked)
                 {
-                    return 0.0254f;
+                    return 0.0254;
                 }else if(myRadioButton1_40.Checked)
                 {
-                    return 0.025f;
+                    return 0.025;
                 }else if(myRadioButton1_100.Checked)
                 {
-                    return 0.01f;
+                    return 0.01;
                 }else if(myRadioButton1_1000.Checked)
                 {
-					return 0.001f;
+					return 0.001;
 				}else
 				{
 					return (double)( Single.Parse( TextBoxExUnitFreeDev.Text) );

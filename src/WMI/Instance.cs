@@ -34,7 +34,7 @@ namespace De.Selmerex.Utility.WMI
             Process[] lRunningProcess = Process.GetProcessesByName(lCurrentProcess.ProcessName);
             if (lRunningProcess.Length > 1)
             {
-                HandleRunningInstance(lRunningProcess[0]);
+                HandleRunningInstance(lRunningProcess[0].Id == lCurrentProcess.Id ? lRunningProcess[1] : lRunningProcess[0]);
                 return true;
             }
             return false;
