@@ -34,7 +34,7 @@ namespace De.Selmerex.Utility.CNC
 		public ToolList(byte aNumber)
 		{
 			// A byte argument caps the list at 255 tools, numbered 0 to 254.
-			myList = new ArrayList((int) aNumber);
+			myList = new ArrayList(aNumber);
 			CreateNewList(aNumber);
 		}
 
@@ -62,7 +62,7 @@ namespace De.Selmerex.Utility.CNC
 			{
 				if (aNumber >= 0	&& aNumber < myList.Count)
 				{
-					return (ToolProperty)myList[(int)aNumber];
+					return (ToolProperty)myList[aNumber];
 				}
 			}
 			return null;
@@ -168,8 +168,8 @@ namespace De.Selmerex.Utility.CNC
 				// list.
 				if (aTool.T >= 0 && aTool.T < myList.Count)
 				{
-					myList.RemoveAt((int)aTool.T);
-					myList.Insert((int)aTool.T, aTool);
+					myList.RemoveAt(aTool.T);
+					myList.Insert(aTool.T, aTool);
 				}
 			}
 		}

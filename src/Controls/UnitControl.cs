@@ -42,7 +42,7 @@ namespace De.Selmerex.Utility.Controls
 					return 0.001;
 				}else
 				{
-					return (double)( Single.Parse( TextBoxExUnitFreeDev.Text) );
+					return Single.Parse( TextBoxExUnitFreeDev.Text);
 				}
 			}
 			set{ 

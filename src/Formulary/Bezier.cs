@@ -120,7 +120,7 @@ namespace De.Selmerex.Utility.Formulary
 				PointD p2 = ptsCurve[p++];
 				PointD p3 = ptsCurve[p];
 				
-				points[np++] = new PointD ( Convert.ToDouble(p0.X), Convert.ToDouble(p0.Y) );
+				points[np++] = new PointD ( p0.X, p0.Y );
 				
 				for (float t = myPARAM_CURVE_STEP; t < 1; t += myPARAM_CURVE_STEP)
 				{	
@@ -130,10 +130,10 @@ namespace De.Selmerex.Utility.Formulary
 					float tmp3 = 3*t*t*inv;
 					double x = tmp1*p0.X + tmp2*p1.X + tmp3*p2.X + t*t*t*p3.X;
 					double y = tmp1*p0.Y + tmp2*p1.Y + tmp3*p2.Y + t*t*t*p3.Y;
-					points[np++]=new PointD ( Convert.ToDouble(x), Convert.ToDouble(y) ); 
+					points[np++]=new PointD ( x, y ); 
 				}
 				
-				points[np++] = new PointD ( Convert.ToDouble(p3.X) ,Convert.ToDouble(p3.Y) );
+				points[np++] = new PointD ( p3.X ,p3.Y );
 			}
 			
 			return points;

@@ -137,7 +137,7 @@ namespace De.Selmerex.Utility.Formulary
 			double Alpha =0;
 			if (Strecke != 0)
 			{
-				Alpha = Angle(Math.Acos((double)DeltaX / Strecke));
+				Alpha = Angle(Math.Acos(DeltaX / Strecke));
 			} 
 			// Screen Y grows downwards, so a point below is mirrored to the other half of the
 			// circle.
@@ -391,12 +391,12 @@ namespace De.Selmerex.Utility.Formulary
 
 		public static double Angle (double aRadian)
 		{
-			return (double) (aRadian * 180 / Math.PI);
+			return aRadian * 180 / Math.PI;
 		}
 	
 		public static double Radian (double aAngle)
 		{
-			return (double) (aAngle * Math.PI / 180.0);
+			return aAngle * Math.PI / 180.0;
 		}
 		
 		/// <summary>

@@ -110,10 +110,10 @@ namespace De.Selmerex.Utility.Formulary
 				// Point1 lies at distance d from point 2 along the first segment, and Point2 at
 				// distance d along the second. The centre is then offset from Point2 by Radius at
 				// the angle pi/2 - l9.
-				if(Convert.ToDouble(l4) >= 0 && 
-					Convert.ToDouble(l5) >= 0 && 
-					Convert.ToDouble(l6) <= 0 && 
-					Convert.ToDouble(l7) <= 0)
+				if(l4 >= 0 && 
+					l5 >= 0 && 
+					l6 <= 0 && 
+					l7 <= 0)
 				{
 					aOutput.Point1.X = (float)aPolygon2.X + d * System.Math.Cos(l8);	//free arc
 					aOutput.Point1.Y = (float)aPolygon2.Y + d * System.Math.Sin(l8);	//free arc
@@ -164,10 +164,10 @@ namespace De.Selmerex.Utility.Formulary
 					aOutput.G2 = true;
 				}
 
-				if(Convert.ToDouble(l4) >= 0 && 
-					Convert.ToDouble(l5) <= 0 && 
-					Convert.ToDouble(l6) <= 0 && 
-					Convert.ToDouble(l7) >= 0)
+				if(l4 >= 0 && 
+					l5 <= 0 && 
+					l6 <= 0 && 
+					l7 >= 0)
 				{
 					aOutput.Point1.X = (float)aPolygon2.X + d * System.Math.Cos(l8);
 					aOutput.Point1.Y = (float)aPolygon2.Y - d * System.Math.Sin(l8);
@@ -316,10 +316,10 @@ namespace De.Selmerex.Utility.Formulary
 			}
 			else
 			{
-				if(Convert.ToDouble(l4) <= 0 && 
-					Convert.ToDouble(l5) <= 0 && 
-					Convert.ToDouble(l6) <= 0 && 
-					Convert.ToDouble(l7) <= 0)
+				if(l4 <= 0 && 
+					l5 <= 0 && 
+					l6 <= 0 && 
+					l7 <= 0)
 				{
 					aOutput.Point1.X = (float)aPolygon2.X - d * System.Math.Cos(l8);			//free arc
 					aOutput.Point1.Y = (float)aPolygon2.Y - d * System.Math.Sin(l8);			//free arc
@@ -327,10 +327,10 @@ namespace De.Selmerex.Utility.Formulary
 					aOutput.Point2.Y = (float)aPolygon2.Y + d * System.Math.Sin(l9);			//free arc	
 				}
 
-				if(Convert.ToDouble(l4) >= 0 && 
-					Convert.ToDouble(l5) >= 0 && 
-					Convert.ToDouble(l6) >= 0 && 
-					Convert.ToDouble(l7) >= 0)
+				if(l4 >= 0 && 
+					l5 >= 0 && 
+					l6 >= 0 && 
+					l7 >= 0)
 				{
 					aOutput.Point1.X = (float)aPolygon2.X + d * System.Math.Cos(l8);	//free arc
 					aOutput.Point1.Y = (float)aPolygon2.Y + d * System.Math.Sin(l8);	//free arc
@@ -420,10 +420,10 @@ namespace De.Selmerex.Utility.Formulary
 
 				// From here on, only CentreCircle and G2 are set, derived from the Point2 chosen
 				// above.
-				if(Convert.ToDouble(l4) <= 0 && 
-					Convert.ToDouble(l5) >= 0 && 
-					Convert.ToDouble(l6) <= 0 && 
-					Convert.ToDouble(l7) <= 0)
+				if(l4 <= 0 && 
+					l5 >= 0 && 
+					l6 <= 0 && 
+					l7 <= 0)
 				{
 					aOutput.CentreCircle.X = aOutput.Point2.X - aOutput.Radius * System.Math.Cos(System.Math.PI / 2 - l9);	//free arc
 					aOutput.CentreCircle.Y = aOutput.Point2.Y + aOutput.Radius * System.Math.Sin(System.Math.PI / 2 - l9);	//free arc
@@ -431,10 +431,10 @@ namespace De.Selmerex.Utility.Formulary
 					aOutput.G2 = false;
 				}
 
-				if(Convert.ToDouble(l4) >= 0 && 
-					Convert.ToDouble(l5) >= 0 && 
-					Convert.ToDouble(l6) >= 0 && 
-					Convert.ToDouble(l7) <= 0)
+				if(l4 >= 0 && 
+					l5 >= 0 && 
+					l6 >= 0 && 
+					l7 <= 0)
 				{
 					aOutput.CentreCircle.X = aOutput.Point2.X + aOutput.Radius * System.Math.Cos(System.Math.PI / 2 - l9);	//free arc
 					aOutput.CentreCircle.Y = aOutput.Point2.Y + aOutput.Radius * System.Math.Sin(System.Math.PI / 2 - l9);	//free arc
@@ -579,7 +579,7 @@ namespace De.Selmerex.Utility.Formulary
 	/// </summary>
 	public class RCOutput
 	{
-		private double myRadius = new double();
+		private double myRadius;
 
 		private PointD myCentreCircle = new PointD();
 		private PointD myPoint1 = new PointD();

@@ -33,19 +33,19 @@ namespace De.Selmerex.Help
 		#region get and set
 		public string Culture
 		{
-			get{ return (string)myCulture; }
+			get{ return myCulture; }
 			set{ myCulture=value; }
 		}
 
 		public string CHMFile
 		{
-			get{ return (string)myCHMFile; }
+			get{ return myCHMFile; }
 			set{ myCHMFile=value; }
 		}
 
 		public string TopicID
 		{
-			get{ return (string)myTopicID ; }
+			get{ return myTopicID ; }
 			set{ myTopicID=value; }
 		}
 		#endregion
