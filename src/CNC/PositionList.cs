@@ -148,7 +148,6 @@ namespace De.Selmerex.Utility.CNC
 			// replaces it.
 			double cDistance = 100000000000000000;
 			DistancePointLine cDistancePointLine = new DistancePointLine(aFang);
-			PointF cMouse = new PointF((float) aLocation.X, (float) aLocation.Y);
 			Position? cFormerPosition = null;
 			Position? cPosition = null;
 			for (int cIndex = 0; cIndex < aList.Count; cIndex ++)
@@ -159,7 +158,7 @@ namespace De.Selmerex.Utility.CNC
 				if (cFormerPosition != null)
 				{
 					if (cPosition.Value.IsDown())
-						if (cDistancePointLine.ISNearLine(cFormerPosition.Value.GetPointF(), cPosition.Value.GetPointF(), cMouse))
+						if (cDistancePointLine.ISNearLine(cFormerPosition.Value.GetPointF(), cPosition.Value.GetPointF(), aLocation))
 							if (cDistancePointLine.Distance < cDistance)
 							{
 								cDistance = cDistancePointLine.Distance;

@@ -51,8 +51,7 @@ namespace De.Selmerex.Utility.Formulary
 
 			double X21 = aSecond1.X - aFirst1.X;
 
-			double Y21;
-			Y21 = aSecond1.Y - aFirst1.Y;
+			double Y21 = aSecond1.Y - aFirst1.Y;
 			double X43 = aSecond2.X - aFirst2.X;
 			double Y43 = aSecond2.Y - aFirst2.Y;
 			double X13 = aFirst2.X - aFirst1.X;

@@ -21,10 +21,8 @@ namespace De.Selmerex.Utility.Formulary
 			double 
 				a = aP2.Y - aP1.Y,
 				b = aP1.X - aP2.X,
-				c = aP2.X * aP1.Y - aP1.X * aP2.Y,
-				d;
-			d = Math.Abs(a * aPoint.X + b * aPoint.Y + c) / Math.Sqrt(Math.Pow(a,2) + Math.Pow(b,2));
-			return d;
+				c = aP2.X * aP1.Y - aP1.X * aP2.Y;
+			return Math.Abs(a * aPoint.X + b * aPoint.Y + c) / Math.Sqrt(Math.Pow(a,2) + Math.Pow(b,2));
 		}
 
 	}

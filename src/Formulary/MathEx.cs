@@ -261,8 +261,7 @@ namespace De.Selmerex.Utility.Formulary
 		
 		public static System.Drawing.PointF GetSize(System.Drawing.PointF aFirst, System.Drawing.PointF aLast)
 		{
-			System.Drawing.PointF ReturnPoint = new PointF(Math.Abs(aFirst.X - aLast.X), Math.Abs(aFirst.Y - aLast.Y));
-			return ReturnPoint;
+			return new PointF(Math.Abs(aFirst.X - aLast.X), Math.Abs(aFirst.Y - aLast.Y));
 		}
 		/// <summary>
 		/// determines if the point lies on the vector

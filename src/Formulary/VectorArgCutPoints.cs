@@ -23,7 +23,7 @@ namespace De.Selmerex.Utility.Formulary
 		public ArrayList Calculate(PointF aArcCentre,float aRadius,Position aFirst,Position aSecond)
 		{
 			myResult.Clear();
-			double x,y,gg,dd,a,b,c,d,e,f,g,h,i,j,k,l,m;
+			double a,b,c,d,e,f,g,h,i,j,k,l,m;
 			// Line in the form a*x + b*y + c = 0 through the two positions; e is a²+b², zero when
 			// both positions coincide.
 			a = aSecond.Y.Value - aFirst.Y.Value;
