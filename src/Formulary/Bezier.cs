@@ -23,8 +23,8 @@ namespace De.Selmerex.Utility.Formulary
 		private const float High_PARAM_CURVE_STEP			=1f/High_LINE_POINTS_PER_CURVE;
 		private const int VeryHigh_LINE_POINTS_PER_CURVE	=30;
 		private const float VeryHigh_PARAM_CURVE_STEP		=1f/VeryHigh_LINE_POINTS_PER_CURVE;
-		private int myLINE_POINTS_PER_CURVE		=15;
-		private float myPARAM_CURVE_STEP		=1f/15;
+		private int myLINE_POINTS_PER_CURVE		=Medium_LINE_POINTS_PER_CURVE;
+		private float myPARAM_CURVE_STEP		=Medium_PARAM_CURVE_STEP;
 
 		public Bezier(ArcDetail aArcSolution)
 			{
@@ -40,7 +40,7 @@ namespace De.Selmerex.Utility.Formulary
 			{
 				case ArcDetail.Low:
 					{
-						myLINE_POINTS_PER_CURVE=5;
+						myLINE_POINTS_PER_CURVE=Low_LINE_POINTS_PER_CURVE;
 						myPARAM_CURVE_STEP=Low_PARAM_CURVE_STEP;
 						break;
 					}
