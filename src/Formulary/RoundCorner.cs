@@ -84,11 +84,11 @@ namespace De.Selmerex.Utility.Formulary
 				d = l3 / 2.0;
 			}
 
-			RCOutput aOutput = new RCOutput();
+			RCOutput cOutput = new RCOutput();
 
 			// Radius from the tangent distance, equal to d * tan(a/2). For d = 1.531 and a = pi/2
 			// this is 1.531. For d = 0.845 and a = pi/3 it is 0.845 * 0.5774 = 0.488.
-			aOutput.Radius = d / System.Math.Tan(System.Math.PI / 2.0 - a / 2.0);	//calculated radius
+			cOutput.Radius = d / System.Math.Tan(System.Math.PI / 2.0 - a / 2.0);	//calculated radius
 
 			// Signed deltas from point 2 back to point 1 (l4, l5) and from point 3 to point 2 (l6,
 			// l7). Their signs pick the sector branch below.
@@ -115,53 +115,53 @@ namespace De.Selmerex.Utility.Formulary
 					l6 <= 0 && 
 					l7 <= 0)
 				{
-					aOutput.Point1.X = (float)aPolygon2.X + d * System.Math.Cos(l8);	//free arc
-					aOutput.Point1.Y = (float)aPolygon2.Y + d * System.Math.Sin(l8);	//free arc
-					aOutput.Point2.X = (float)aPolygon2.X + d * System.Math.Cos(l9);	//free arc
-					aOutput.Point2.Y = (float)aPolygon2.Y + d * System.Math.Sin(l9);	//free arc
+					cOutput.Point1.X = (float)aPolygon2.X + d * System.Math.Cos(l8);	//free arc
+					cOutput.Point1.Y = (float)aPolygon2.Y + d * System.Math.Sin(l8);	//free arc
+					cOutput.Point2.X = (float)aPolygon2.X + d * System.Math.Cos(l9);	//free arc
+					cOutput.Point2.Y = (float)aPolygon2.Y + d * System.Math.Sin(l9);	//free arc
 
 					// Within one sign pattern, which segment is steeper decides the side the
 					// centre falls on and the value given to G2.
 					if(l8 < l9)
 					{
-						aOutput.CentreCircle.X = aOutput.Point2.X + aOutput.Radius * System.Math.Cos(System.Math.PI / 2.0 - l9);		//Offset CentreCircle between Point1 and Point2
-						aOutput.CentreCircle.Y = aOutput.Point2.Y + (aOutput.Radius * System.Math.Sin(System.Math.PI / 2.0 - l9)) * -1;
+						cOutput.CentreCircle.X = cOutput.Point2.X + cOutput.Radius * System.Math.Cos(System.Math.PI / 2.0 - l9);		//Offset CentreCircle between Point1 and Point2
+						cOutput.CentreCircle.Y = cOutput.Point2.Y + (cOutput.Radius * System.Math.Sin(System.Math.PI / 2.0 - l9)) * -1;
 
-						aOutput.G2 = true;
+						cOutput.G2 = true;
 					}
 					else
 					{
-						aOutput.CentreCircle.X = aOutput.Point2.X - aOutput.Radius * System.Math.Cos(System.Math.PI / 2.0 - l9);
-						aOutput.CentreCircle.Y = aOutput.Point2.Y + aOutput.Radius * System.Math.Sin(System.Math.PI / 2.0 - l9);
+						cOutput.CentreCircle.X = cOutput.Point2.X - cOutput.Radius * System.Math.Cos(System.Math.PI / 2.0 - l9);
+						cOutput.CentreCircle.Y = cOutput.Point2.Y + cOutput.Radius * System.Math.Sin(System.Math.PI / 2.0 - l9);
 
-						aOutput.G2 = false;
+						cOutput.G2 = false;
 					}
 				}
 
 				if((float)aPolygon1.X > (float)aPolygon2.X && (float)aPolygon1.Y > (float)aPolygon2.Y && (float)aPolygon2.X < (float)aPolygon3.X && (float)aPolygon2.Y > (float)aPolygon3.Y )
 				{
-					aOutput.Point1.X = (float)aPolygon2.X + d * System.Math.Cos(l8);
-					aOutput.Point1.Y = (float)aPolygon2.Y + d * System.Math.Sin(l8);
-					aOutput.Point2.X = (float)aPolygon2.X + d * System.Math.Cos(l9);
-					aOutput.Point2.Y = (float)aPolygon2.Y - d * System.Math.Sin(l9);
+					cOutput.Point1.X = (float)aPolygon2.X + d * System.Math.Cos(l8);
+					cOutput.Point1.Y = (float)aPolygon2.Y + d * System.Math.Sin(l8);
+					cOutput.Point2.X = (float)aPolygon2.X + d * System.Math.Cos(l9);
+					cOutput.Point2.Y = (float)aPolygon2.Y - d * System.Math.Sin(l9);
 
-					aOutput.CentreCircle.X = aOutput.Point2.X + aOutput.Radius * System.Math.Cos(System.Math.PI / 2 - l9);
-					aOutput.CentreCircle.Y = aOutput.Point2.Y + aOutput.Radius * System.Math.Sin(System.Math.PI / 2 - l9);
+					cOutput.CentreCircle.X = cOutput.Point2.X + cOutput.Radius * System.Math.Cos(System.Math.PI / 2 - l9);
+					cOutput.CentreCircle.Y = cOutput.Point2.Y + cOutput.Radius * System.Math.Sin(System.Math.PI / 2 - l9);
 
-					aOutput.G2 = false;					
+					cOutput.G2 = false;					
 				}
 
 				if((float)aPolygon1.X > (float)aPolygon2.X && (float)aPolygon1.Y < (float)aPolygon2.Y && (float)aPolygon2.X < (float)aPolygon3.X && (float)aPolygon2.Y < (float)aPolygon3.Y )
 				{
-					aOutput.Point1.X = (float)aPolygon2.X + d * System.Math.Cos(l8);	 
-					aOutput.Point1.Y = (float)aPolygon2.Y - d * System.Math.Sin(l8);
-					aOutput.Point2.X = (float)aPolygon2.X + d * System.Math.Cos(l9);
-					aOutput.Point2.Y = (float)aPolygon2.Y + d * System.Math.Sin(l9);
+					cOutput.Point1.X = (float)aPolygon2.X + d * System.Math.Cos(l8);	 
+					cOutput.Point1.Y = (float)aPolygon2.Y - d * System.Math.Sin(l8);
+					cOutput.Point2.X = (float)aPolygon2.X + d * System.Math.Cos(l9);
+					cOutput.Point2.Y = (float)aPolygon2.Y + d * System.Math.Sin(l9);
 
-					aOutput.CentreCircle.X = aOutput.Point2.X + aOutput.Radius * System.Math.Cos(System.Math.PI / 2 - l9);
-					aOutput.CentreCircle.Y = aOutput.Point2.Y - aOutput.Radius * System.Math.Sin(System.Math.PI / 2 - l9);
+					cOutput.CentreCircle.X = cOutput.Point2.X + cOutput.Radius * System.Math.Cos(System.Math.PI / 2 - l9);
+					cOutput.CentreCircle.Y = cOutput.Point2.Y - cOutput.Radius * System.Math.Sin(System.Math.PI / 2 - l9);
 
-					aOutput.G2 = true;
+					cOutput.G2 = true;
 				}
 
 				if(l4 >= 0 && 
@@ -169,149 +169,149 @@ namespace De.Selmerex.Utility.Formulary
 					l6 <= 0 && 
 					l7 >= 0)
 				{
-					aOutput.Point1.X = (float)aPolygon2.X + d * System.Math.Cos(l8);
-					aOutput.Point1.Y = (float)aPolygon2.Y - d * System.Math.Sin(l8);
-					aOutput.Point2.X = (float)aPolygon2.X + d * System.Math.Cos(l9);
-					aOutput.Point2.Y = (float)aPolygon2.Y - d * System.Math.Sin(l9);
+					cOutput.Point1.X = (float)aPolygon2.X + d * System.Math.Cos(l8);
+					cOutput.Point1.Y = (float)aPolygon2.Y - d * System.Math.Sin(l8);
+					cOutput.Point2.X = (float)aPolygon2.X + d * System.Math.Cos(l9);
+					cOutput.Point2.Y = (float)aPolygon2.Y - d * System.Math.Sin(l9);
 
 					if(l8 < l9)
 					{
-						aOutput.CentreCircle.X = aOutput.Point2.X + aOutput.Radius * System.Math.Cos(System.Math.PI / 2 - l9);
-						aOutput.CentreCircle.Y = aOutput.Point2.Y + aOutput.Radius * System.Math.Sin(System.Math.PI / 2 - l9);
+						cOutput.CentreCircle.X = cOutput.Point2.X + cOutput.Radius * System.Math.Cos(System.Math.PI / 2 - l9);
+						cOutput.CentreCircle.Y = cOutput.Point2.Y + cOutput.Radius * System.Math.Sin(System.Math.PI / 2 - l9);
 
-						aOutput.G2 = false;
+						cOutput.G2 = false;
 					}
 					else
 					{
-						aOutput.CentreCircle.X = aOutput.Point2.X - aOutput.Radius * System.Math.Cos(System.Math.PI / 2 - l9);
-						aOutput.CentreCircle.Y = aOutput.Point2.Y - aOutput.Radius * System.Math.Sin(System.Math.PI / 2 - l9);
+						cOutput.CentreCircle.X = cOutput.Point2.X - cOutput.Radius * System.Math.Cos(System.Math.PI / 2 - l9);
+						cOutput.CentreCircle.Y = cOutput.Point2.Y - cOutput.Radius * System.Math.Sin(System.Math.PI / 2 - l9);
 
-						aOutput.G2 = true;
+						cOutput.G2 = true;
 					}
 				}
 
 				if((float)aPolygon1.X > (float)aPolygon2.X && (float)aPolygon1.Y < (float)aPolygon2.Y && (float)aPolygon2.X > (float)aPolygon3.X && (float)aPolygon2.Y > (float)aPolygon3.Y )
 				{
-					aOutput.Point1.X = (float)aPolygon2.X + d * System.Math.Cos(l8);
-					aOutput.Point1.Y = (float)aPolygon2.Y - d * System.Math.Sin(l8);
-					aOutput.Point2.X = (float)aPolygon2.X - d * System.Math.Cos(l9);
-					aOutput.Point2.Y = (float)aPolygon2.Y - d * System.Math.Sin(l9);
+					cOutput.Point1.X = (float)aPolygon2.X + d * System.Math.Cos(l8);
+					cOutput.Point1.Y = (float)aPolygon2.Y - d * System.Math.Sin(l8);
+					cOutput.Point2.X = (float)aPolygon2.X - d * System.Math.Cos(l9);
+					cOutput.Point2.Y = (float)aPolygon2.Y - d * System.Math.Sin(l9);
 
-					aOutput.CentreCircle.X = aOutput.Point2.X + aOutput.Radius * System.Math.Cos(System.Math.PI / 2 - l9);
-					aOutput.CentreCircle.Y = aOutput.Point2.Y - aOutput.Radius * System.Math.Sin(System.Math.PI / 2 - l9);
+					cOutput.CentreCircle.X = cOutput.Point2.X + cOutput.Radius * System.Math.Cos(System.Math.PI / 2 - l9);
+					cOutput.CentreCircle.Y = cOutput.Point2.Y - cOutput.Radius * System.Math.Sin(System.Math.PI / 2 - l9);
 
-					aOutput.G2 = false;
+					cOutput.G2 = false;
 				}
 
 				if((float)aPolygon1.X < (float)aPolygon2.X && (float)aPolygon1.Y < (float)aPolygon2.Y && (float)aPolygon2.X < (float)aPolygon3.X && (float)aPolygon2.Y > (float)aPolygon3.Y )
 				{
-					aOutput.Point1.X = (float)aPolygon2.X - d * System.Math.Cos(l8);
-					aOutput.Point1.Y = (float)aPolygon2.Y - d * System.Math.Sin(l8);
-					aOutput.Point2.X = (float)aPolygon2.X + d * System.Math.Cos(l9);
-					aOutput.Point2.Y = (float)aPolygon2.Y - d * System.Math.Sin(l9);
+					cOutput.Point1.X = (float)aPolygon2.X - d * System.Math.Cos(l8);
+					cOutput.Point1.Y = (float)aPolygon2.Y - d * System.Math.Sin(l8);
+					cOutput.Point2.X = (float)aPolygon2.X + d * System.Math.Cos(l9);
+					cOutput.Point2.Y = (float)aPolygon2.Y - d * System.Math.Sin(l9);
 
-					aOutput.CentreCircle.X = aOutput.Point2.X - aOutput.Radius * System.Math.Cos(System.Math.PI / 2 - l9);
-					aOutput.CentreCircle.Y = aOutput.Point2.Y - aOutput.Radius * System.Math.Sin(System.Math.PI / 2 - l9);
+					cOutput.CentreCircle.X = cOutput.Point2.X - cOutput.Radius * System.Math.Cos(System.Math.PI / 2 - l9);
+					cOutput.CentreCircle.Y = cOutput.Point2.Y - cOutput.Radius * System.Math.Sin(System.Math.PI / 2 - l9);
 
-					aOutput.G2 = true;					
+					cOutput.G2 = true;					
 				}
 
 				if((float)aPolygon1.X <= (float)aPolygon2.X && (float)aPolygon1.Y <= (float)aPolygon2.Y && (float)aPolygon2.X >= (float)aPolygon3.X && (float)aPolygon2.Y >= (float)aPolygon3.Y )
 				{
-					aOutput.Point1.X = (float)aPolygon2.X - d * System.Math.Cos(l8);
-					aOutput.Point1.Y = (float)aPolygon2.Y - d * System.Math.Sin(l8);
-					aOutput.Point2.X = (float)aPolygon2.X - d * System.Math.Cos(l9);
-					aOutput.Point2.Y = (float)aPolygon2.Y - d * System.Math.Sin(l9);
+					cOutput.Point1.X = (float)aPolygon2.X - d * System.Math.Cos(l8);
+					cOutput.Point1.Y = (float)aPolygon2.Y - d * System.Math.Sin(l8);
+					cOutput.Point2.X = (float)aPolygon2.X - d * System.Math.Cos(l9);
+					cOutput.Point2.Y = (float)aPolygon2.Y - d * System.Math.Sin(l9);
 
 					if(l8 < l9)
 					{
-						aOutput.CentreCircle.X = aOutput.Point2.X - aOutput.Radius * System.Math.Cos(System.Math.PI / 2 - l9);
-						aOutput.CentreCircle.Y = aOutput.Point2.Y + aOutput.Radius * System.Math.Sin(System.Math.PI / 2 - l9);
+						cOutput.CentreCircle.X = cOutput.Point2.X - cOutput.Radius * System.Math.Cos(System.Math.PI / 2 - l9);
+						cOutput.CentreCircle.Y = cOutput.Point2.Y + cOutput.Radius * System.Math.Sin(System.Math.PI / 2 - l9);
 
-						aOutput.G2 = true;
+						cOutput.G2 = true;
 					}
 					else
 					{
-						aOutput.CentreCircle.X = aOutput.Point2.X + aOutput.Radius * System.Math.Cos(System.Math.PI / 2 - l9);
-						aOutput.CentreCircle.Y = aOutput.Point2.Y - aOutput.Radius * System.Math.Sin(System.Math.PI / 2 - l9);
+						cOutput.CentreCircle.X = cOutput.Point2.X + cOutput.Radius * System.Math.Cos(System.Math.PI / 2 - l9);
+						cOutput.CentreCircle.Y = cOutput.Point2.Y - cOutput.Radius * System.Math.Sin(System.Math.PI / 2 - l9);
 
-						aOutput.G2 = false;
+						cOutput.G2 = false;
 					}
 				}
 
 				if((float)aPolygon1.X < (float)aPolygon2.X && (float)aPolygon1.Y > (float)aPolygon2.Y && (float)aPolygon2.X > (float)aPolygon3.X && (float)aPolygon2.Y > (float)aPolygon3.Y )
 				{
-					aOutput.Point1.X = (float)aPolygon2.X - d * System.Math.Cos(l8);
-					aOutput.Point1.Y = (float)aPolygon2.Y + d * System.Math.Sin(l8);
-					aOutput.Point2.X = (float)aPolygon2.X - d * System.Math.Cos(l9);
-					aOutput.Point2.Y = (float)aPolygon2.Y - d * System.Math.Sin(l9);
+					cOutput.Point1.X = (float)aPolygon2.X - d * System.Math.Cos(l8);
+					cOutput.Point1.Y = (float)aPolygon2.Y + d * System.Math.Sin(l8);
+					cOutput.Point2.X = (float)aPolygon2.X - d * System.Math.Cos(l9);
+					cOutput.Point2.Y = (float)aPolygon2.Y - d * System.Math.Sin(l9);
 
-					aOutput.CentreCircle.X = aOutput.Point2.X - aOutput.Radius * System.Math.Cos(System.Math.PI / 2 - l9);
-					aOutput.CentreCircle.Y = aOutput.Point2.Y + aOutput.Radius * System.Math.Sin(System.Math.PI / 2 - l9);
+					cOutput.CentreCircle.X = cOutput.Point2.X - cOutput.Radius * System.Math.Cos(System.Math.PI / 2 - l9);
+					cOutput.CentreCircle.Y = cOutput.Point2.Y + cOutput.Radius * System.Math.Sin(System.Math.PI / 2 - l9);
 
-					aOutput.G2 = true;	
+					cOutput.G2 = true;	
 				}
 
 				if((float)aPolygon1.X < (float)aPolygon2.X && (float)aPolygon1.Y < (float)aPolygon2.Y && (float)aPolygon2.X > (float)aPolygon3.X && (float)aPolygon2.Y < (float)aPolygon3.Y )
 				{
-					aOutput.Point1.X = (float)aPolygon2.X - d * System.Math.Cos(l8);
-					aOutput.Point1.Y = (float)aPolygon2.Y - d * System.Math.Sin(l8);
-					aOutput.Point2.X = (float)aPolygon2.X - d * System.Math.Cos(l9);
-					aOutput.Point2.Y = (float)aPolygon2.Y + d * System.Math.Sin(l9);
+					cOutput.Point1.X = (float)aPolygon2.X - d * System.Math.Cos(l8);
+					cOutput.Point1.Y = (float)aPolygon2.Y - d * System.Math.Sin(l8);
+					cOutput.Point2.X = (float)aPolygon2.X - d * System.Math.Cos(l9);
+					cOutput.Point2.Y = (float)aPolygon2.Y + d * System.Math.Sin(l9);
 
-					aOutput.CentreCircle.X = aOutput.Point2.X - aOutput.Radius * System.Math.Cos(System.Math.PI / 2 - l9);
-					aOutput.CentreCircle.Y = aOutput.Point2.Y - aOutput.Radius * System.Math.Sin(System.Math.PI / 2 - l9);
+					cOutput.CentreCircle.X = cOutput.Point2.X - cOutput.Radius * System.Math.Cos(System.Math.PI / 2 - l9);
+					cOutput.CentreCircle.Y = cOutput.Point2.Y - cOutput.Radius * System.Math.Sin(System.Math.PI / 2 - l9);
 
-					aOutput.G2 = false;	
+					cOutput.G2 = false;	
 				}
 
 				if((float)aPolygon1.X <= (float)aPolygon2.X && (float)aPolygon1.Y >= (float)aPolygon2.Y && (float)aPolygon2.X >= (float)aPolygon3.X && (float)aPolygon2.Y <= (float)aPolygon3.Y )
 				{
-					aOutput.Point1.X = (float)aPolygon2.X - d * System.Math.Cos(l8);
-					aOutput.Point1.Y = (float)aPolygon2.Y + d * System.Math.Sin(l8);
-					aOutput.Point2.X = (float)aPolygon2.X - d * System.Math.Cos(l9);
-					aOutput.Point2.Y = (float)aPolygon2.Y + d * System.Math.Sin(l9);
+					cOutput.Point1.X = (float)aPolygon2.X - d * System.Math.Cos(l8);
+					cOutput.Point1.Y = (float)aPolygon2.Y + d * System.Math.Sin(l8);
+					cOutput.Point2.X = (float)aPolygon2.X - d * System.Math.Cos(l9);
+					cOutput.Point2.Y = (float)aPolygon2.Y + d * System.Math.Sin(l9);
 
 					if(l8 < l9)
 					{
-						aOutput.CentreCircle.X = aOutput.Point2.X - aOutput.Radius * System.Math.Cos(System.Math.PI / 2 - l9);
-						aOutput.CentreCircle.Y = aOutput.Point2.Y - aOutput.Radius * System.Math.Sin(System.Math.PI / 2 - l9);
+						cOutput.CentreCircle.X = cOutput.Point2.X - cOutput.Radius * System.Math.Cos(System.Math.PI / 2 - l9);
+						cOutput.CentreCircle.Y = cOutput.Point2.Y - cOutput.Radius * System.Math.Sin(System.Math.PI / 2 - l9);
 
-						aOutput.G2 = false;
+						cOutput.G2 = false;
 					}
 					else
 					{
-						aOutput.CentreCircle.X = aOutput.Point2.X + aOutput.Radius * System.Math.Cos(System.Math.PI / 2 - l9);
-						aOutput.CentreCircle.Y = aOutput.Point2.Y + aOutput.Radius * System.Math.Sin(System.Math.PI / 2 - l9);
+						cOutput.CentreCircle.X = cOutput.Point2.X + cOutput.Radius * System.Math.Cos(System.Math.PI / 2 - l9);
+						cOutput.CentreCircle.Y = cOutput.Point2.Y + cOutput.Radius * System.Math.Sin(System.Math.PI / 2 - l9);
 
-						aOutput.G2 = true;
+						cOutput.G2 = true;
 					}
 				}
 
 				if((float)aPolygon1.X < (float)aPolygon2.X && (float)aPolygon1.Y > (float)aPolygon2.Y && (float)aPolygon2.X < (float)aPolygon3.X && (float)aPolygon2.Y < (float)aPolygon3.Y )
 				{
-					aOutput.Point1.X = (float)aPolygon2.X - d * System.Math.Cos(l8);
-					aOutput.Point1.Y = (float)aPolygon2.Y + d * System.Math.Sin(l8);
-					aOutput.Point2.X = (float)aPolygon2.X + d * System.Math.Cos(l9);
-					aOutput.Point2.Y = (float)aPolygon2.Y + d * System.Math.Sin(l9);
+					cOutput.Point1.X = (float)aPolygon2.X - d * System.Math.Cos(l8);
+					cOutput.Point1.Y = (float)aPolygon2.Y + d * System.Math.Sin(l8);
+					cOutput.Point2.X = (float)aPolygon2.X + d * System.Math.Cos(l9);
+					cOutput.Point2.Y = (float)aPolygon2.Y + d * System.Math.Sin(l9);
 
-					aOutput.CentreCircle.X = aOutput.Point2.X - aOutput.Radius * System.Math.Cos(System.Math.PI / 2 - l9);
-					aOutput.CentreCircle.Y = aOutput.Point2.Y + aOutput.Radius * System.Math.Sin(System.Math.PI / 2 - l9);
+					cOutput.CentreCircle.X = cOutput.Point2.X - cOutput.Radius * System.Math.Cos(System.Math.PI / 2 - l9);
+					cOutput.CentreCircle.Y = cOutput.Point2.Y + cOutput.Radius * System.Math.Sin(System.Math.PI / 2 - l9);
 
-					aOutput.G2 = false;
+					cOutput.G2 = false;
 				}
 
 				if((float)aPolygon1.X > (float)aPolygon2.X && (float)aPolygon1.Y > (float)aPolygon2.Y && (float)aPolygon2.X > (float)aPolygon3.X && (float)aPolygon2.Y < (float)aPolygon3.Y )
 				{
-					aOutput.Point1.X = (float)aPolygon2.X + d * System.Math.Cos(l8);
-					aOutput.Point1.Y = (float)aPolygon2.Y + d * System.Math.Sin(l8);
-					aOutput.Point2.X = (float)aPolygon2.X - d * System.Math.Cos(l9);
-					aOutput.Point2.Y = (float)aPolygon2.Y + d * System.Math.Sin(l9);
+					cOutput.Point1.X = (float)aPolygon2.X + d * System.Math.Cos(l8);
+					cOutput.Point1.Y = (float)aPolygon2.Y + d * System.Math.Sin(l8);
+					cOutput.Point2.X = (float)aPolygon2.X - d * System.Math.Cos(l9);
+					cOutput.Point2.Y = (float)aPolygon2.Y + d * System.Math.Sin(l9);
 
-					aOutput.CentreCircle.X = aOutput.Point2.X + aOutput.Radius * System.Math.Cos(System.Math.PI / 2 - l9);
-					aOutput.CentreCircle.Y = aOutput.Point2.Y + aOutput.Radius * System.Math.Sin(System.Math.PI / 2 - l9);
+					cOutput.CentreCircle.X = cOutput.Point2.X + cOutput.Radius * System.Math.Cos(System.Math.PI / 2 - l9);
+					cOutput.CentreCircle.Y = cOutput.Point2.Y + cOutput.Radius * System.Math.Sin(System.Math.PI / 2 - l9);
 
-					aOutput.G2 = true;
+					cOutput.G2 = true;
 				}
 			}
 			else
@@ -321,10 +321,10 @@ namespace De.Selmerex.Utility.Formulary
 					l6 <= 0 && 
 					l7 <= 0)
 				{
-					aOutput.Point1.X = (float)aPolygon2.X - d * System.Math.Cos(l8);			//free arc
-					aOutput.Point1.Y = (float)aPolygon2.Y - d * System.Math.Sin(l8);			//free arc
-					aOutput.Point2.X = (float)aPolygon2.X + d * System.Math.Cos(l9);			//free arc
-					aOutput.Point2.Y = (float)aPolygon2.Y + d * System.Math.Sin(l9);			//free arc	
+					cOutput.Point1.X = (float)aPolygon2.X - d * System.Math.Cos(l8);			//free arc
+					cOutput.Point1.Y = (float)aPolygon2.Y - d * System.Math.Sin(l8);			//free arc
+					cOutput.Point2.X = (float)aPolygon2.X + d * System.Math.Cos(l9);			//free arc
+					cOutput.Point2.Y = (float)aPolygon2.Y + d * System.Math.Sin(l9);			//free arc	
 				}
 
 				if(l4 >= 0 && 
@@ -332,90 +332,90 @@ namespace De.Selmerex.Utility.Formulary
 					l6 >= 0 && 
 					l7 >= 0)
 				{
-					aOutput.Point1.X = (float)aPolygon2.X + d * System.Math.Cos(l8);	//free arc
-					aOutput.Point1.Y = (float)aPolygon2.Y + d * System.Math.Sin(l8);	//free arc
-					aOutput.Point2.X = (float)aPolygon2.X - d * System.Math.Cos(l9);	//free arc
-					aOutput.Point2.Y = (float)aPolygon2.Y - d * System.Math.Sin(l9);	//free arc							
+					cOutput.Point1.X = (float)aPolygon2.X + d * System.Math.Cos(l8);	//free arc
+					cOutput.Point1.Y = (float)aPolygon2.Y + d * System.Math.Sin(l8);	//free arc
+					cOutput.Point2.X = (float)aPolygon2.X - d * System.Math.Cos(l9);	//free arc
+					cOutput.Point2.Y = (float)aPolygon2.Y - d * System.Math.Sin(l9);	//free arc							
 				}
 
 				if(l4 >= 0.0 && l5 <= 0.0 && l6 >= 0.0 && l7 <= 0.0 )
 				{
-					aOutput.Point1.X = (float)aPolygon2.X + d * System.Math.Cos(l8);			//free arc
-					aOutput.Point1.Y = (float)aPolygon2.Y - d * System.Math.Sin(l8);			//free arc
-					aOutput.Point2.X = (float)aPolygon2.X - d * System.Math.Cos(l9);			//free arc
-					aOutput.Point2.Y = (float)aPolygon2.Y + d * System.Math.Sin(l9);			//free arc						
+					cOutput.Point1.X = (float)aPolygon2.X + d * System.Math.Cos(l8);			//free arc
+					cOutput.Point1.Y = (float)aPolygon2.Y - d * System.Math.Sin(l8);			//free arc
+					cOutput.Point2.X = (float)aPolygon2.X - d * System.Math.Cos(l9);			//free arc
+					cOutput.Point2.Y = (float)aPolygon2.Y + d * System.Math.Sin(l9);			//free arc						
 				}
 
 				if(l4 <= 0.0 && l5 >= 0.0 && l6 <= 0.0 && l7 >= 0.0 )
 				{
-					aOutput.Point1.X = (float)aPolygon2.X - d * System.Math.Cos(l8);			//free arc
-					aOutput.Point1.Y = (float)aPolygon2.Y + d * System.Math.Sin(l8);			//free arc
-					aOutput.Point2.X = (float)aPolygon2.X + d * System.Math.Cos(l9);			//free arc
-					aOutput.Point2.Y = (float)aPolygon2.Y - d * System.Math.Sin(l9);			//free arc						
+					cOutput.Point1.X = (float)aPolygon2.X - d * System.Math.Cos(l8);			//free arc
+					cOutput.Point1.Y = (float)aPolygon2.Y + d * System.Math.Sin(l8);			//free arc
+					cOutput.Point2.X = (float)aPolygon2.X + d * System.Math.Cos(l9);			//free arc
+					cOutput.Point2.Y = (float)aPolygon2.Y - d * System.Math.Sin(l9);			//free arc						
 				}
 
 				if(l4 < 0.0 && l5 < 0.0 && l6 < 0.0 && l7 > 0.0 )
 				{
-					aOutput.Point1.X = (float)aPolygon2.X - d * System.Math.Cos(l8);			//free arc
-					aOutput.Point1.Y = (float)aPolygon2.Y - d * System.Math.Sin(l8);			//free arc
-					aOutput.Point2.X = (float)aPolygon2.X + d * System.Math.Cos(l9);			//free arc
-					aOutput.Point2.Y = (float)aPolygon2.Y - d * System.Math.Sin(l9);			//free arc	
+					cOutput.Point1.X = (float)aPolygon2.X - d * System.Math.Cos(l8);			//free arc
+					cOutput.Point1.Y = (float)aPolygon2.Y - d * System.Math.Sin(l8);			//free arc
+					cOutput.Point2.X = (float)aPolygon2.X + d * System.Math.Cos(l9);			//free arc
+					cOutput.Point2.Y = (float)aPolygon2.Y - d * System.Math.Sin(l9);			//free arc	
 				}
 
 				if(l4 > 0.0 && l5 < 0.0 && l6 > 0.0 && l7 > 0.0 )
 				{
-					aOutput.Point1.X = (float)aPolygon2.X + d * System.Math.Cos(l8);			//free arc
-					aOutput.Point1.Y = (float)aPolygon2.Y - d * System.Math.Sin(l8);			//free arc
-					aOutput.Point2.X = (float)aPolygon2.X - d * System.Math.Cos(l9);			//free arc
-					aOutput.Point2.Y = (float)aPolygon2.Y - d * System.Math.Sin(l9);			//free arc	
+					cOutput.Point1.X = (float)aPolygon2.X + d * System.Math.Cos(l8);			//free arc
+					cOutput.Point1.Y = (float)aPolygon2.Y - d * System.Math.Sin(l8);			//free arc
+					cOutput.Point2.X = (float)aPolygon2.X - d * System.Math.Cos(l9);			//free arc
+					cOutput.Point2.Y = (float)aPolygon2.Y - d * System.Math.Sin(l9);			//free arc	
 				}
 
 				if(l4 < 0.0 && l5 > 0.0 && l6 < 0.0 && l7 < 0.0 )
 				{
-					aOutput.Point1.X = (float)aPolygon2.X - d * System.Math.Cos(l8);			//free arc
-					aOutput.Point1.Y = (float)aPolygon2.Y + d * System.Math.Sin(l8);			//free arc
-					aOutput.Point2.X = (float)aPolygon2.X + d * System.Math.Cos(l9);			//free arc
-					aOutput.Point2.Y = (float)aPolygon2.Y + d * System.Math.Sin(l9);			//free arc						
+					cOutput.Point1.X = (float)aPolygon2.X - d * System.Math.Cos(l8);			//free arc
+					cOutput.Point1.Y = (float)aPolygon2.Y + d * System.Math.Sin(l8);			//free arc
+					cOutput.Point2.X = (float)aPolygon2.X + d * System.Math.Cos(l9);			//free arc
+					cOutput.Point2.Y = (float)aPolygon2.Y + d * System.Math.Sin(l9);			//free arc						
 				}
 
 				if(l4 > 0.0 && l5 > 0.0 && l6 > 0.0 && l7 < 0.0 )
 				{
-					aOutput.Point1.X = (float)aPolygon2.X + d * System.Math.Cos(l8);			//free arc
-					aOutput.Point1.Y = (float)aPolygon2.Y + d * System.Math.Sin(l8);			//free arc
-					aOutput.Point2.X = (float)aPolygon2.X - d * System.Math.Cos(l9);			//free arc
-					aOutput.Point2.Y = (float)aPolygon2.Y + d * System.Math.Sin(l9);			//free arc						
+					cOutput.Point1.X = (float)aPolygon2.X + d * System.Math.Cos(l8);			//free arc
+					cOutput.Point1.Y = (float)aPolygon2.Y + d * System.Math.Sin(l8);			//free arc
+					cOutput.Point2.X = (float)aPolygon2.X - d * System.Math.Cos(l9);			//free arc
+					cOutput.Point2.Y = (float)aPolygon2.Y + d * System.Math.Sin(l9);			//free arc						
 				}
 
 				if(l4 > 0.0 && l5 > 0.0 && l6 < 0.0 && l7 > 0.0 )
 				{
-					aOutput.Point1.X = (float)aPolygon2.X + d * System.Math.Cos(l8);			//free arc
-					aOutput.Point1.Y = (float)aPolygon2.Y + d * System.Math.Sin(l8);			//free arc
-					aOutput.Point2.X = (float)aPolygon2.X + d * System.Math.Cos(l9);			//free arc
-					aOutput.Point2.Y = (float)aPolygon2.Y - d * System.Math.Sin(l9);			//free arc						
+					cOutput.Point1.X = (float)aPolygon2.X + d * System.Math.Cos(l8);			//free arc
+					cOutput.Point1.Y = (float)aPolygon2.Y + d * System.Math.Sin(l8);			//free arc
+					cOutput.Point2.X = (float)aPolygon2.X + d * System.Math.Cos(l9);			//free arc
+					cOutput.Point2.Y = (float)aPolygon2.Y - d * System.Math.Sin(l9);			//free arc						
 				}
 
 				if(l4 > 0.0 && l5 < 0.0 && l6 < 0.0 && l7 < 0.0 )
 				{
-					aOutput.Point1.X = (float)aPolygon2.X + d * System.Math.Cos(l8);			//free arc
-					aOutput.Point1.Y = (float)aPolygon2.Y - d * System.Math.Sin(l8);			//free arc
-					aOutput.Point2.X = (float)aPolygon2.X + d * System.Math.Cos(l9);			//free arc
-					aOutput.Point2.Y = (float)aPolygon2.Y + d * System.Math.Sin(l9);			//free arc						
+					cOutput.Point1.X = (float)aPolygon2.X + d * System.Math.Cos(l8);			//free arc
+					cOutput.Point1.Y = (float)aPolygon2.Y - d * System.Math.Sin(l8);			//free arc
+					cOutput.Point2.X = (float)aPolygon2.X + d * System.Math.Cos(l9);			//free arc
+					cOutput.Point2.Y = (float)aPolygon2.Y + d * System.Math.Sin(l9);			//free arc						
 				}
 
 				if(l4 < 0.0 && l5 > 0.0 && l6 > 0.0 && l7 > 0.0 )
 				{
-					aOutput.Point1.X = (float)aPolygon2.X - d * System.Math.Cos(l8);			//free arc
-					aOutput.Point1.Y = (float)aPolygon2.Y + d * System.Math.Sin(l8);			//free arc
-					aOutput.Point2.X = (float)aPolygon2.X - d * System.Math.Cos(l9);			//free arc
-					aOutput.Point2.Y = (float)aPolygon2.Y - d * System.Math.Sin(l9);			//free arc						
+					cOutput.Point1.X = (float)aPolygon2.X - d * System.Math.Cos(l8);			//free arc
+					cOutput.Point1.Y = (float)aPolygon2.Y + d * System.Math.Sin(l8);			//free arc
+					cOutput.Point2.X = (float)aPolygon2.X - d * System.Math.Cos(l9);			//free arc
+					cOutput.Point2.Y = (float)aPolygon2.Y - d * System.Math.Sin(l9);			//free arc						
 				}
 
 				if(l4 < 0.0 && l5 < 0.0 && l6 > 0.0 && l7 < 0.0 )
 				{
-					aOutput.Point1.X = (float)aPolygon2.X - d * System.Math.Cos(l8);			//free arc
-					aOutput.Point1.Y = (float)aPolygon2.Y - d * System.Math.Sin(l8);			//free arc
-					aOutput.Point2.X = (float)aPolygon2.X - d * System.Math.Cos(l9);			//free arc
-					aOutput.Point2.Y = (float)aPolygon2.Y + d * System.Math.Sin(l9);			//free arc						
+					cOutput.Point1.X = (float)aPolygon2.X - d * System.Math.Cos(l8);			//free arc
+					cOutput.Point1.Y = (float)aPolygon2.Y - d * System.Math.Sin(l8);			//free arc
+					cOutput.Point2.X = (float)aPolygon2.X - d * System.Math.Cos(l9);			//free arc
+					cOutput.Point2.Y = (float)aPolygon2.Y + d * System.Math.Sin(l9);			//free arc						
 				}
 
 				// From here on, only CentreCircle and G2 are set, derived from the Point2 chosen
@@ -425,10 +425,10 @@ namespace De.Selmerex.Utility.Formulary
 					l6 <= 0 && 
 					l7 <= 0)
 				{
-					aOutput.CentreCircle.X = aOutput.Point2.X - aOutput.Radius * System.Math.Cos(System.Math.PI / 2 - l9);	//free arc
-					aOutput.CentreCircle.Y = aOutput.Point2.Y + aOutput.Radius * System.Math.Sin(System.Math.PI / 2 - l9);	//free arc
+					cOutput.CentreCircle.X = cOutput.Point2.X - cOutput.Radius * System.Math.Cos(System.Math.PI / 2 - l9);	//free arc
+					cOutput.CentreCircle.Y = cOutput.Point2.Y + cOutput.Radius * System.Math.Sin(System.Math.PI / 2 - l9);	//free arc
 
-					aOutput.G2 = false;
+					cOutput.G2 = false;
 				}
 
 				if(l4 >= 0 && 
@@ -436,58 +436,58 @@ namespace De.Selmerex.Utility.Formulary
 					l6 >= 0 && 
 					l7 <= 0)
 				{
-					aOutput.CentreCircle.X = aOutput.Point2.X + aOutput.Radius * System.Math.Cos(System.Math.PI / 2 - l9);	//free arc
-					aOutput.CentreCircle.Y = aOutput.Point2.Y + aOutput.Radius * System.Math.Sin(System.Math.PI / 2 - l9);	//free arc
+					cOutput.CentreCircle.X = cOutput.Point2.X + cOutput.Radius * System.Math.Cos(System.Math.PI / 2 - l9);	//free arc
+					cOutput.CentreCircle.Y = cOutput.Point2.Y + cOutput.Radius * System.Math.Sin(System.Math.PI / 2 - l9);	//free arc
 
-					aOutput.G2 = true;
+					cOutput.G2 = true;
 				}
 
 				if(l4 <= 0.0 && l5 >= 0.0 && l6 >= 0.0 && l7 >= 0.0 )
 				{
-					aOutput.CentreCircle.X = aOutput.Point2.X - aOutput.Radius * System.Math.Cos(System.Math.PI / 2 - l9);	//free arc
-					aOutput.CentreCircle.Y = aOutput.Point2.Y + aOutput.Radius * System.Math.Sin(System.Math.PI / 2 - l9);	//free arc
+					cOutput.CentreCircle.X = cOutput.Point2.X - cOutput.Radius * System.Math.Cos(System.Math.PI / 2 - l9);	//free arc
+					cOutput.CentreCircle.Y = cOutput.Point2.Y + cOutput.Radius * System.Math.Sin(System.Math.PI / 2 - l9);	//free arc
 
-					aOutput.G2 = true;
+					cOutput.G2 = true;
 				}
 
 				if(l4 <= 0.0 && l5 <= 0.0 && l6 >= 0.0 && l7 <= 0.0 )
 				{
-					aOutput.CentreCircle.X = aOutput.Point2.X - aOutput.Radius * System.Math.Cos(System.Math.PI / 2 - l9);	//free arc
-					aOutput.CentreCircle.Y = aOutput.Point2.Y - aOutput.Radius * System.Math.Sin(System.Math.PI / 2 - l9);	//free arc
+					cOutput.CentreCircle.X = cOutput.Point2.X - cOutput.Radius * System.Math.Cos(System.Math.PI / 2 - l9);	//free arc
+					cOutput.CentreCircle.Y = cOutput.Point2.Y - cOutput.Radius * System.Math.Sin(System.Math.PI / 2 - l9);	//free arc
 
-					aOutput.G2 = false;
+					cOutput.G2 = false;
 				}
 
 				if(l4 <= 0.0 && l5 <= 0.0 && l6 <= 0.0 && l7 >= 0.0 )
 				{
-					aOutput.CentreCircle.X = aOutput.Point2.X - aOutput.Radius * System.Math.Cos(System.Math.PI / 2 - l9);	//free arc
-					aOutput.CentreCircle.Y = aOutput.Point2.Y - aOutput.Radius * System.Math.Sin(System.Math.PI / 2 - l9);	//free arc
+					cOutput.CentreCircle.X = cOutput.Point2.X - cOutput.Radius * System.Math.Cos(System.Math.PI / 2 - l9);	//free arc
+					cOutput.CentreCircle.Y = cOutput.Point2.Y - cOutput.Radius * System.Math.Sin(System.Math.PI / 2 - l9);	//free arc
 
-					aOutput.G2 = true;
+					cOutput.G2 = true;
 				}
 
 				if(l4 >= 0.0 && l5 <= 0.0 && l6 >= 0.0 && l7 >= 0.0 )
 				{
-					aOutput.CentreCircle.X = aOutput.Point2.X + aOutput.Radius * System.Math.Cos(System.Math.PI / 2 - l9);	//free arc
-					aOutput.CentreCircle.Y = aOutput.Point2.Y - aOutput.Radius * System.Math.Sin(System.Math.PI / 2 - l9);	//free arc
+					cOutput.CentreCircle.X = cOutput.Point2.X + cOutput.Radius * System.Math.Cos(System.Math.PI / 2 - l9);	//free arc
+					cOutput.CentreCircle.Y = cOutput.Point2.Y - cOutput.Radius * System.Math.Sin(System.Math.PI / 2 - l9);	//free arc
 
-					aOutput.G2 = false;
+					cOutput.G2 = false;
 				}
 
 				if(l4 >= 0.0 && l5 <= 0.0 && l6 <= 0.0 && l7 <= 0.0 )
 				{
-					aOutput.CentreCircle.X = aOutput.Point2.X + aOutput.Radius * System.Math.Cos(System.Math.PI / 2 - l9);	//free arc
-					aOutput.CentreCircle.Y = aOutput.Point2.Y - aOutput.Radius * System.Math.Sin(System.Math.PI / 2 - l9);	//free arc
+					cOutput.CentreCircle.X = cOutput.Point2.X + cOutput.Radius * System.Math.Cos(System.Math.PI / 2 - l9);	//free arc
+					cOutput.CentreCircle.Y = cOutput.Point2.Y - cOutput.Radius * System.Math.Sin(System.Math.PI / 2 - l9);	//free arc
 
-					aOutput.G2 = true;
+					cOutput.G2 = true;
 				}
 
 				if(l4 >= 0.0 && l5 >= 0.0 && l6 <= 0.0 && l7 >= 0.0 )
 				{
-					aOutput.CentreCircle.X = aOutput.Point2.X + aOutput.Radius * System.Math.Cos(System.Math.PI / 2 - l9);	//free arc
-					aOutput.CentreCircle.Y = aOutput.Point2.Y + aOutput.Radius * System.Math.Sin(System.Math.PI / 2 - l9);	//free arc
+					cOutput.CentreCircle.X = cOutput.Point2.X + cOutput.Radius * System.Math.Cos(System.Math.PI / 2 - l9);	//free arc
+					cOutput.CentreCircle.Y = cOutput.Point2.Y + cOutput.Radius * System.Math.Sin(System.Math.PI / 2 - l9);	//free arc
 
-					aOutput.G2 = false;
+					cOutput.G2 = false;
 				}
 
 				// When all four deltas share a sign, the steeper segment again decides the centre
@@ -496,17 +496,17 @@ namespace De.Selmerex.Utility.Formulary
 				{
 					if(l8 < l9)
 					{
-						aOutput.CentreCircle.X = aOutput.Point2.X - aOutput.Radius * System.Math.Cos(System.Math.PI / 2 - l9);	//free arc
-						aOutput.CentreCircle.Y = aOutput.Point2.Y + aOutput.Radius * System.Math.Sin(System.Math.PI / 2 - l9);	//free arc
+						cOutput.CentreCircle.X = cOutput.Point2.X - cOutput.Radius * System.Math.Cos(System.Math.PI / 2 - l9);	//free arc
+						cOutput.CentreCircle.Y = cOutput.Point2.Y + cOutput.Radius * System.Math.Sin(System.Math.PI / 2 - l9);	//free arc
 
-						aOutput.G2 = false;
+						cOutput.G2 = false;
 					}
 					else
 					{
-						aOutput.CentreCircle.X = aOutput.Point2.X + aOutput.Radius * System.Math.Cos(System.Math.PI / 2 - l9);	//free arc
-						aOutput.CentreCircle.Y = aOutput.Point2.Y - aOutput.Radius * System.Math.Sin(System.Math.PI / 2 - l9);	//free arc
+						cOutput.CentreCircle.X = cOutput.Point2.X + cOutput.Radius * System.Math.Cos(System.Math.PI / 2 - l9);	//free arc
+						cOutput.CentreCircle.Y = cOutput.Point2.Y - cOutput.Radius * System.Math.Sin(System.Math.PI / 2 - l9);	//free arc
 
-						aOutput.G2 = true;				
+						cOutput.G2 = true;				
 					}
 				}
 
@@ -514,17 +514,17 @@ namespace De.Selmerex.Utility.Formulary
 				{
 					if(l8 < l9)
 					{
-						aOutput.CentreCircle.X = aOutput.Point2.X + aOutput.Radius * System.Math.Cos(System.Math.PI / 2 - l9);	//free arc
-						aOutput.CentreCircle.Y = aOutput.Point2.Y - aOutput.Radius * System.Math.Sin(System.Math.PI / 2 - l9);	//free arc
+						cOutput.CentreCircle.X = cOutput.Point2.X + cOutput.Radius * System.Math.Cos(System.Math.PI / 2 - l9);	//free arc
+						cOutput.CentreCircle.Y = cOutput.Point2.Y - cOutput.Radius * System.Math.Sin(System.Math.PI / 2 - l9);	//free arc
 
-						aOutput.G2 = false;
+						cOutput.G2 = false;
 					}
 					else
 					{
-						aOutput.CentreCircle.X = aOutput.Point2.X - aOutput.Radius * System.Math.Cos(System.Math.PI / 2 - l9);	//free arc
-						aOutput.CentreCircle.Y = aOutput.Point2.Y + aOutput.Radius * System.Math.Sin(System.Math.PI / 2 - l9);	//free arc
+						cOutput.CentreCircle.X = cOutput.Point2.X - cOutput.Radius * System.Math.Cos(System.Math.PI / 2 - l9);	//free arc
+						cOutput.CentreCircle.Y = cOutput.Point2.Y + cOutput.Radius * System.Math.Sin(System.Math.PI / 2 - l9);	//free arc
 
-						aOutput.G2 = true;
+						cOutput.G2 = true;
 					}				
 				}
 
@@ -532,17 +532,17 @@ namespace De.Selmerex.Utility.Formulary
 				{
 					if(l8 < l9)
 					{
-						aOutput.CentreCircle.X = aOutput.Point2.X + aOutput.Radius * System.Math.Cos(System.Math.PI / 2 - l9);	//free arc
-						aOutput.CentreCircle.Y = aOutput.Point2.Y + aOutput.Radius * System.Math.Sin(System.Math.PI / 2 - l9);	//free arc
+						cOutput.CentreCircle.X = cOutput.Point2.X + cOutput.Radius * System.Math.Cos(System.Math.PI / 2 - l9);	//free arc
+						cOutput.CentreCircle.Y = cOutput.Point2.Y + cOutput.Radius * System.Math.Sin(System.Math.PI / 2 - l9);	//free arc
 
-						aOutput.G2 = true;
+						cOutput.G2 = true;
 					}
 					else
 					{
-						aOutput.CentreCircle.X = aOutput.Point2.X - aOutput.Radius * System.Math.Cos(System.Math.PI / 2 - l9);	//free arc
-						aOutput.CentreCircle.Y = aOutput.Point2.Y - aOutput.Radius * System.Math.Sin(System.Math.PI / 2 - l9);	//free arc
+						cOutput.CentreCircle.X = cOutput.Point2.X - cOutput.Radius * System.Math.Cos(System.Math.PI / 2 - l9);	//free arc
+						cOutput.CentreCircle.Y = cOutput.Point2.Y - cOutput.Radius * System.Math.Sin(System.Math.PI / 2 - l9);	//free arc
 
-						aOutput.G2 = false;
+						cOutput.G2 = false;
 					}				
 				}
 
@@ -550,17 +550,17 @@ namespace De.Selmerex.Utility.Formulary
 				{
 					if(l8 < l9)
 					{
-						aOutput.CentreCircle.X = aOutput.Point2.X - aOutput.Radius * System.Math.Cos(System.Math.PI / 2 - l9);	//free arc
-						aOutput.CentreCircle.Y = aOutput.Point2.Y - aOutput.Radius * System.Math.Sin(System.Math.PI / 2 - l9);	//free arc
+						cOutput.CentreCircle.X = cOutput.Point2.X - cOutput.Radius * System.Math.Cos(System.Math.PI / 2 - l9);	//free arc
+						cOutput.CentreCircle.Y = cOutput.Point2.Y - cOutput.Radius * System.Math.Sin(System.Math.PI / 2 - l9);	//free arc
 
-						aOutput.G2 = true;
+						cOutput.G2 = true;
 					}
 					else
 					{
-						aOutput.CentreCircle.X = aOutput.Point2.X + aOutput.Radius * System.Math.Cos(System.Math.PI / 2 - l9);	//free arc
-						aOutput.CentreCircle.Y = aOutput.Point2.Y + aOutput.Radius * System.Math.Sin(System.Math.PI / 2 - l9);	//free arc
+						cOutput.CentreCircle.X = cOutput.Point2.X + cOutput.Radius * System.Math.Cos(System.Math.PI / 2 - l9);	//free arc
+						cOutput.CentreCircle.Y = cOutput.Point2.Y + cOutput.Radius * System.Math.Sin(System.Math.PI / 2 - l9);	//free arc
 
-						aOutput.G2 = false;
+						cOutput.G2 = false;
 					}				
 				}
 
@@ -568,7 +568,7 @@ namespace De.Selmerex.Utility.Formulary
 
 			// If no sign pattern matched, the points and centre keep their initial values and G2
 			// stays true. Radius is always set.
-			return aOutput;
+			return cOutput;
 		}
 	}
 

@@ -43,8 +43,8 @@ namespace De.Selmerex.Utility.Parser
 			for(int x = 0;x < myList.Count;x++)
 			{
 				string
-					String = (string)myList[x];
-				if(String.Equals(aString))
+					iString = (string)myList[x];
+				if(iString.Equals(aString))
 					return x;
 			}
 			return -1;

@@ -9,8 +9,8 @@ namespace De.Selmerex.Utility.WMI
     /// </summary>
     public class Instance
     {
-        private const int WS_SHOWNORMAL = 1;
-        private const int WS_RESTORE = 9;
+        private const int SW_SHOWNORMAL = 1;
+        private const int SW_RESTORE = 9;
 
         [DllImport("User32.dll")]
         private static extern bool ShowWindowAsync(IntPtr hWnd, int cmdShow);
@@ -92,7 +92,7 @@ namespace De.Selmerex.Utility.WMI
 
         private static void HandleRunningInstance(Process aInstance)
         {
-            ShowWindowAsync(aInstance.MainWindowHandle, WS_RESTORE);
+            ShowWindowAsync(aInstance.MainWindowHandle, SW_RESTORE);
             SetForegroundWindow(aInstance.MainWindowHandle);
         }
     }

@@ -24,8 +24,8 @@ namespace De.Selmerex.Utility.WMI
 			ManagementScope
 				myScope = new ManagementScope();
 			ObjectQuery
-				myOj = new ObjectQuery("SELECT * FROM Win32_OperatingSystem");                    
-			queryCollection = new ManagementObjectSearcher(myScope, myOj).Get();                    
+				myQuery = new ObjectQuery("SELECT * FROM Win32_OperatingSystem");                    
+			queryCollection = new ManagementObjectSearcher(myScope, myQuery).Get();                    
 
 			foreach(ManagementObject m in queryCollection)
 			{

@@ -106,7 +106,7 @@ namespace De.Selmerex.Utility.File.Txt
 		private string Get(int aNumber,int aStartIndex)
 		{
 			int
-				Index = SearchNumbet(aNumber,aStartIndex);
+				Index = SearchNumber(aNumber,aStartIndex);
 			if(Index != -1)
 			{
 				int
@@ -125,7 +125,7 @@ namespace De.Selmerex.Utility.File.Txt
 		/// Searches only up to the next area. Rejects a match embedded in a longer number, e.g.
 		/// searching 1 in "12" gives -1 rather than searching further.
 		/// </summary>
-		private int SearchNumbet(int aNumber,int aStartIndex)
+		private int SearchNumber(int aNumber,int aStartIndex)
 		{
 			int
 				end = myData.IndexOf("\n[",aStartIndex);
