@@ -1,4 +1,3 @@
-using System;
 using De.Selmerex.Source;
 
 
